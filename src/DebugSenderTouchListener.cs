@@ -1,0 +1,8 @@
+/*
+ * Declares a component with no members and no behaviour of its own.
+ */
+using UnityEngine;
+
+public class DebugSenderTouchListener : MonoBehaviour {
+	
+}

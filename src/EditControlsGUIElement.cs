@@ -1,0 +1,7 @@
+using UnityEngine;
+using UnityEngine.UI;
+using InControl;
+
+public class EditControlsGUIElement : MonoBehaviour {
+
+}

@@ -1,0 +1,69 @@
+/*
+ * Groups option enums for the games API: data source, popup placement, leaderboard queries and
+ * video capture.
+ */
+namespace GooglePlayGames.BasicApi
+{
+    public enum DataSource
+    {
+        ReadCacheOrNetwork = 0,
+        ReadNetworkOnly = 1
+    }
+
+    public enum Gravity
+    {
+        TOP = 48,
+        BOTTOM = 80,
+        LEFT = 3,
+        RIGHT = 5,
+        CENTER_HORIZONTAL = 1
+    }
+
+    public enum LeaderboardCollection
+    {
+        Public = 1,
+        Social = 2
+    }
+
+    public enum LeaderboardStart
+    {
+        TopScores = 1,
+        PlayerCentered = 2
+    }
+
+    public enum LeaderboardTimeSpan
+    {
+        Daily = 1,
+        Weekly = 2,
+        AllTime = 3
+    }
+
+    /// <summary>
+    /// Video enums use -1 for Unknown, so their 0 member (File, SD) is the default value;
+    /// VideoCaptureOverlayState has no 0, so its default is unnamed.
+    /// </summary>
+    public enum VideoCaptureMode
+    {
+        Unknown = -1,
+        File = 0,
+        Stream = 1
+    }
+
+    public enum VideoCaptureOverlayState
+    {
+        Unknown = -1,
+        Shown = 1,
+        Started = 2,
+        Stopped = 3,
+        Dismissed = 4
+    }
+
+    public enum VideoQualityLevel
+    {
+        Unknown = -1,
+        SD = 0,
+        HD = 1,
+        XHD = 2,
+        FullHD = 3
+    }
+}

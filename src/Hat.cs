@@ -1,0 +1,6 @@
+using System;
+
+[Serializable]
+public class Hat : Garment {
+    public bool hideHair;
+}

@@ -1,0 +1,6 @@
+public class LeaderboardScoreToSubmit
+{
+    public int leaderboardIndex = -1;
+
+    public int score;
+}

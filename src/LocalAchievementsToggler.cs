@@ -1,0 +1,9 @@
+/*
+ * Declares a component with no behaviour; attaching it changes nothing.
+ */
+using UnityEngine;
+
+public class LocalAchievementsToggler : MonoBehaviour
+{
+
+}

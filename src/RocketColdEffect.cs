@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class RocketColdEffect : MonoBehaviour
+{
+    public GameObject circleGradient;
+
+    public ParticleSystem particles;
+}

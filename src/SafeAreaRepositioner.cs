@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SafeAreaRepositioner : MonoBehaviour {
+
+	public UiArea uiArea;
+}

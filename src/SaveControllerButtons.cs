@@ -1,0 +1,11 @@
+using System;
+
+[Serializable]
+public class SaveControllerButtons : ConversationEnding
+{
+    public override void DoEnding()
+    {
+    }
+
+    public ControllerSetup controllerSetup;
+}

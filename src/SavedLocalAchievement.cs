@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class SavedLocalAchievement {
+
+	public string title;
+    public double timeAchieved; // Seconds
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class SteamOverlayHelper : MonoBehaviour {
+
+	public void OpenURL(string url) {
+	}
+}
