@@ -83,7 +83,7 @@ public class Archer : MonoBehaviour
 		monster.health = monster.maxHealth;
 
 		attackSpeed = 1.0f;
-		PunishmentManager punisher = hero.ui.punisher;
+		Punisher punisher = hero.ui.punisher;
 		if (punisher.finalPunishments.EnemiesAttackTwiceAsFast())
 		{
 			attackSpeed *= 0.5f;

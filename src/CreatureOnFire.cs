@@ -54,7 +54,7 @@ public class CreatureOnFire : MonoBehaviour
 
                 if (LanguageManager.Global.currentLanguage == Language.Russian)
                 {
-                    if (monster.gender == Gender.Male || monster.gender == Gender.Unspecified)
+                    if (monster.gender == Gender.Male || monster.gender == Gender.Null)
                     {
                         combatLogLine.Append(LanguageManager.GetString("Russian_Combat_MonsterNameWasBurntForXDamage_Male"));
                     }

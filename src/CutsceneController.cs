@@ -56,7 +56,7 @@ public class CutsceneController: MonoBehaviour
 
 	public void Update()
 	{
-		bool anyKeyDown = HeroInput.AnyActionDown(hero, keySpecific: true) || (
+		bool anyKeyDown = HeroInput.AnyActionDown(hero, includeKeyCodeEscape: true) || (
 			hero.mobileButtonArea != null
 			&& MobileButtonArea.AnyTouchDown()
 		);

@@ -622,6 +622,7 @@ public enum MerchantType
 /// </summary>
 public enum MimAction
 {
+    None = 0,
     Pause = 1,
     MoveUp = 2,
     MoveDown = 3,

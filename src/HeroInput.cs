@@ -15,7 +15,7 @@ public class HeroInput
 
 	public bool invertDPadXAxis, invertDPadYAxis, invertThumbstickXAxis, invertThumbstickYAxis;
 	
-	public static bool AnyActionDown(Hero hero, bool includeKeyCodeEscape)
+	public static bool AnyActionDown(Hero hero, bool includeKeyCodeEscape = false)
 	{
 		bool anyActionDown = false;
 

@@ -39,7 +39,7 @@ public class HighScoreSubmitter : MonoBehaviour {
 
 	public void SubmitChallengeScoreToIosLeaderboard () {
 		ChallengeManager challengeManager = ChallengeManager.Get();
-		if ( challengeManager.currentChallenge.type != ChallengeType.Disabled ) {
+		if ( challengeManager.currentChallenge.type != ChallengeType.None ) {
 			string leaderboardID = challengeManager.currentChallenge.iosLeaderboardID;
 			Social.CreateLeaderboard().id = leaderboardID;
 			Debug.Log ("Submitting Challenge score...");

@@ -313,7 +313,7 @@ public class Katana : Weapon2
 						boss = bossBody.boss;
 						hero.passives.GiveHealthOnHit();
 						hero.stats.damageDealt += damage;
-						bossBody.DealDamageAndStuff(damage, bladeHit.point, isMelee: true, isCrit);
+						bossBody.DealDamageAndStuff(damage, bladeHit.point, flinch: true, isCrit);
 					}
 					else
 					{

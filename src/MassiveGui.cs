@@ -704,7 +704,7 @@ public class MassiveGui : MonoBehaviour
             {
                 var languageName = Path.GetFileNameWithoutExtension(languageFiles[i]);
                 Language languageEnum = LanguageManager.GetLanguageEnumFromFilenameWithoutExtension(languageName);
-                if (languageEnum != Language.No_Language_File_Present)
+                if (languageEnum != Language.Null)
                 {
                     var about = new StringBuilder();
                     about.Append(LanguageManager.GetString("Language_PlayTallowmereInLanguage"));

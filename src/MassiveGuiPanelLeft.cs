@@ -414,7 +414,7 @@ public class MassiveGuiPanelLeft : MassiveGuiPanel {
 
 						item.textShadow.text = item.text.text;
 					}
-					else if (item.challenge.type != dfc_type.None){
+					else if (item.challenge.type != ChallengeType.None){
 						
 						if (item.challenge.timeAchieved > 1){
 							item.text.text = "<color=#05cb00>" + Symbols.Checkmark + "</color> " + item.challenge.title + " [" + item.challenge.highestRoomReached + "]";
@@ -600,7 +600,7 @@ public class MassiveGuiPanelLeft : MassiveGuiPanel {
 					}
 
 					// for challenges, colour the bracketed part
-					if (item.challenge.type != dfc_type.None){
+					if (item.challenge.type != ChallengeType.None){
 						if (item.text.text.Split(new char[]{'['}).Length - 1 >= 1){
 							item.text.text = item.text.text.Replace("[", "<color=#ffffff>[");
 							item.text.text += "</color>";
@@ -841,7 +841,7 @@ public class MassiveGuiPanelLeft : MassiveGuiPanel {
 	//////////////////////
 	// CREATING A VIEW
 
-	public MassiveGuiPanelItem CreateItem(string itemName, string itemNameColor, string detailText, GameObject correspondingObject, MassiveGuiCategory category, Hero cgoBelongsToHero){
+	public MassiveGuiPanelItem CreateItem(string itemName, string itemNameColor, string detailText, GameObject correspondingObject, MassiveGuiCategory category, Hero cgoBelongsToHero = null){
 
 		if (itemName == null || itemName.Length == 0){
 			string warning = "WARNING: itemName param for CreateItem has 0 length.";

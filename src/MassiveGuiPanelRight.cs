@@ -426,7 +426,7 @@ public class MassiveGuiPanelRight : MassiveGuiPanel
 
 			
 			Challenge challenge = this.massiveGui.currentCategory.selectedItem.challenge;
-			if (challenge.type != ChallengeType.NotSet)
+			if (challenge.type != ChallengeType.None)
 			{
 				DateTime dt = LocalAchievementManager.GetDateTimeFromUnixTimestamp(challenge.timeAchieved);
 

@@ -1,11 +1,13 @@
 using UnityEngine;
 using UnityEngine.UI;
 
+#if DUPLICATE_OF_GAMEENUMS // the fuller copy stands in GameEnums.cs
 public enum MobileButtonPositionEditorMode
 {
   Paused,
   Unpaused
 }
+#endif
 
 public class MobileButtonPositionEditor : MonoBehaviour
 {

@@ -127,7 +127,7 @@ public class MobileInputTypeHandler : MonoBehaviour
       }
     }
       
-    hero.ui.gameInfo.PlayerInputTypes [hero.player.number - 1] = playStation ? LocalCoopSetupInputType.Playstation : LocalCoopSetupInputType.Xbox;
+    hero.ui.gameInfo.PlayerInputTypes [hero.player.number - 1] = playStation ? LocalCoopSetupInputType.PlayStation : LocalCoopSetupInputType.Xbox;
 
     if (mobileStuffContainer == null) {
       Debug.LogWarning ("Warning: " + transform.parent.gameObject.name + "'s MobileInputTypeHandler has no mobileStuffContainer assigned");

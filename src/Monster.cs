@@ -537,7 +537,7 @@ public class Monster : Creature {
                 this.hero.ui.prefabMaster.CreateScorchMark(this.transform.position);
                 break;
             case MonsterType.FlailKnight:
-                FlailKnightSpinner spinner = ((FlailKnight) this.GetComponent(typeof(FlailKnight))).spinner;
+                FlailKnightBallSpinner spinner = ((FlailKnight) this.GetComponent(typeof(FlailKnight))).spinner;
                 FlailKnightBall ball = spinner.ball;
 
                 // Ball of flail knight
@@ -617,7 +617,7 @@ public class Monster : Creature {
         Destroy(this.gameObject);
     }
 
-    public void DealDamage(int amount, DamageImpactType impactType, GameObject damageDealer, bool isCrit, Hero dealtByHero) {
+    public void DealDamage(int amount, DamageImpactType impactType, GameObject damageDealer, bool isCrit = false, Hero dealtByHero = null) {
         if (dealtByHero != null) {
             this.hero = dealtByHero;
         }

@@ -183,7 +183,7 @@ public class PoolManager : MonoBehaviour
 		}
 	}
 
-	public Coin PutCoinAtPosition(Vector3 v, int newValue){
+	public Coin PutCoinAtPosition(Vector3 v, int newValue = 1){
 		Coin coin = null;
 		if (coins.Count > 0) {
 			coin = coins [0];

@@ -355,7 +355,7 @@ public class PrefabMaster : MonoBehaviour {
 
 	public LevelCreator levelCreator;
 
-	public Weapon[] weapons;
+	public Weapon2[] weapons;
 	public Sprite[] bloodSplats;
 	public int gibLayers;
 

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
+#if DUPLICATE_OF_GAMEENUMS // the fuller copy stands in GameEnums.cs
 public enum ShadeState {
     Idle,
     Patrolling,
@@ -8,6 +9,7 @@ public enum ShadeState {
     MovingTowardsHero,
     Suiciding
 }
+#endif
 
 public class Shade : MonoBehaviour {
     [Header("Shade")]

@@ -3,10 +3,12 @@ using UnityEngine.UI;
 using System;
 using System.Runtime.Serialization.Formatters.Binary;
 
+#if DUPLICATE_OF_GAMEENUMS // the fuller copy stands in GameEnums.cs
 public enum ShieldState {
     Lowered,
     Raised
 }
+#endif
 
 public class Shield : MonoBehaviour {
     public static string fontColor = "#a18000";

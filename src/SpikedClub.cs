@@ -84,7 +84,7 @@ public class SpikedClub : Weapon2
 					velocity.y = 0f;
 					heroBody.velocity = velocity;
 					heroBody.AddForce(new Vector2(0f, heroJumpAmount), ForceMode2D.Impulse);
-					hero.DoJumpEffects(playCartoonSound: false);
+					hero.DoJumpEffects(playSound: false);
 					creaturesAttacked.Clear();
 				}
 				Vector3 rightArmAngles = hero.rightArm.transform.localEulerAngles;
@@ -353,7 +353,7 @@ public class SpikedClub : Weapon2
 									Vibrate(hero);
 								}
 								hero.vibrator.AddVibration(0.3f, 0.1f);
-								bossBody.DealDamageAndStuff(adjustedDamage, hitPoint, causesFlinch: true, isCrit);
+								bossBody.DealDamageAndStuff(adjustedDamage, hitPoint, flinch: true, isCrit);
 							}
 						}
 						if (logEntry.Length > 0 && hero.ui.combatLog.GetLastEntry() != logEntry)

@@ -848,9 +848,9 @@ public class TreasureChest : MonoBehaviour
 
                     if (ssh.IsDone())
                     {
-                        Vector3 tempLoc2 = lid.transform.localPosition;
-                        tempLoc2.y = 0;
-                        lid.transform.localPosition = tempLoc2;
+                        Vector3 tempLoc3 = lid.transform.localPosition;
+                        tempLoc3.y = 0;
+                        lid.transform.localPosition = tempLoc3;
 
                         Color tempColor2 = glow.color;
                         tempColor2.a = 0;
