@@ -1,0 +1,33 @@
+// Stand-in for the engine's UnityEngine.Resources (and TextAsset): Load finds a text file under the
+// Resources folder (Resources.Root, or "Resources" beside the StreamingAssets folder) and gives a
+// TextAsset; anything else, prefabs included, is not there and gives null, as a missing resource does.
+using System.IO;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public static class Resources
+    {
+        public static string Root;
+
+        static readonly string[] textExtensions = { ".txt", ".json", ".xml", ".csv", ".bytes" };
+
+        public static Object Load(string path)
+        {
+            string root = Root ?? Path.Combine(Path.GetDirectoryName(Path.GetFullPath(Application.streamingAssetsPath).TrimEnd('/', '\\')), "Resources");
+            string file = Path.Combine(root, path);
+            string folder = Path.GetDirectoryName(file);
+            if (!Directory.Exists(folder)) return null;
+            string found = Directory.GetFiles(folder, Path.GetFileName(file) + ".*")
+                .FirstOrDefault(f => textExtensions.Contains(Path.GetExtension(f).ToLowerInvariant()));
+            return found == null ? null : new TextAsset(File.ReadAllText(found)) { name = Path.GetFileName(file) };
+        }
+    }
+
+    public class TextAsset : Object
+    {
+        public TextAsset(string text) { this.text = text; }
+
+        public string text { get; private set; }
+    }
+}
