@@ -153,6 +153,9 @@ public class RoomCreator : MonoBehaviour {
 		if (waypointManager.waypointA == null) {
 			waypointManager.waypointA = waypoint;
 			waypointManager.roomA = lc.roomToCreate;
+		} else {
+			waypointManager.waypointB = waypoint;
+			waypointManager.roomB = lc.roomToCreate;
 		}
 
 		waypoint.heroSpawnVector = spawnVector;
