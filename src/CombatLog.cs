@@ -328,7 +328,7 @@ public class CombatLog : MonoBehaviour
 		return null;
 	}
 
-	public CombatLogEvent AddEntryWithTextures(string description, Texture texture1, Texture texture2, Texture texture3 = null)
+	public CombatLogEvent AddEntryWithTextures(string description, Texture texture1 = null, Texture texture2 = null, Texture texture3 = null)
 	{
 		CombatLogEvent combatLogEvent = AddEntry(description);
 		if (combatLogEvent != null)

@@ -38,11 +38,15 @@ public class FileLoader
 		return challenges;
 	}
 	
+	// Where GetSavedLocalAchievements reads the C# file, so LocalAchievementManager writes it there.
+	public static string localAchievementsPath;
+
 	public static SavedLocalAchievements GetSavedLocalAchievements()
 	{
 		SavedLocalAchievements localAchievements = null;
 		
 		string csPath = GameSaver.GetSavePath() + "/LocalAchievements." + SaveLoad.FileExtension + ".tallowmere";
+		localAchievementsPath = csPath;
 		string path = GameSaver.GetSavePath() + "/LocalAchievements.tallowmere";
 		
 		if (System.IO.File.Exists(csPath))

@@ -90,6 +90,7 @@ public class LanguageManager : MonoBehaviour
                 }
             }
             savedSettings.languageHasBeenSet = true;
+            SettingsManager.Global.SaveSettings();
         }
         UnityEngine.Debug.Log("LOADING ENGLISH...");
         this.LoadLanguageIntoDictionary(Language.English, true);

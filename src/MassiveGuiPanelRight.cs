@@ -143,7 +143,7 @@ public class MassiveGuiPanelRight : MassiveGuiPanel
 			else if (this.massiveGui.currentCategory.selectedItem == this.massiveGui.autoSelectControllerInputPanelItem)
 			{
 				this.text.text = LanguageManager.GetString("PanelRight_DuringSingleplayerGameAutoSelectInputDevice") + " ";
-				if (AutomaticDeviceSelectionManager.Global.SettingValue == (int)AutoDeviceSelection.On)
+				if (AutomaticDeviceSelectionManager.Global.SettingValue == (int)AutomaticDeviceSelectionType.Yes)
 				{
 					this.text.text += "<color=#05cb00>" + LanguageManager.GetString("PanelRight_On") + "</color>";
 				}

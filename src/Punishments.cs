@@ -57,7 +57,7 @@ public class Punishments
                 noCoinsFromSlainEnemies = punishment.isEnabled;
                 break;
 
-            case PunishmentType.NoHealingFromLadyTallowmere:
+            case PunishmentType.NoHealingFromLady:
                 noHealingFromLadyTallowmere = punishment.isEnabled;
                 break;
 
