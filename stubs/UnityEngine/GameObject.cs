@@ -104,8 +104,8 @@ namespace UnityEngine
             return c;
         }
 
-        // Public or [SerializeField] fields left null that hold a list, an array or a [Serializable]
-        // class get an empty instance, as the engine's serializer gives every component.
+        // Public or [SerializeField] fields left null that hold a string, a list, an array or a
+        // [Serializable] class get an empty one, as the engine's serializer gives every component.
         static void FillSerialized(object target, Type type, int depth)
         {
             for (Type t = type; t != null && t != typeof(object) && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
@@ -115,7 +115,8 @@ namespace UnityEngine
                     if (!(f.IsPublic || f.IsDefined(typeof(SerializeField), false)) || f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false) || f.GetValue(target) != null) continue;
                     Type ft = f.FieldType;
                     object value = null;
-                    if (ft.IsArray) value = Array.CreateInstance(ft.GetElementType(), 0);
+                    if (ft == typeof(string)) value = "";
+                    else if (ft.IsArray) value = Array.CreateInstance(ft.GetElementType(), 0);
                     else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) value = Activator.CreateInstance(ft);
                     else if (depth < 7 && IsSerializableClass(ft))
                     {
