@@ -60,8 +60,7 @@ public class SaveLoad {
                 Stream file = File.Open(filename, FileMode.Open, FileAccess.Read);
                 BinaryFormatter bf = new BinaryFormatter();
                 bf.Binder = new SaveTypeBinder();
-                obj = (object)bf.Deserialize(file);
-                file.Close();
+                try { obj = (object)bf.Deserialize(file); } finally { file.Close(); }
             }
             return obj;
         }
