@@ -159,7 +159,7 @@ public class MassiveGui : MonoBehaviour
 
     public void UpdateUnreadNewsCount()
     {
-        int unreadNews = 0;
+        int unreadNews = newsCat.items.FindAll(item => item.newsUpdateId.Length > 0 && !PlayerPrefs.HasKey("NewsUpdate_" + item.newsUpdateId)).Count;
         if (newsCat.items.Count > 0)
         {
             if (unreadNews > 0)
