@@ -108,6 +108,7 @@ namespace UnityEngine
             PlayerPrefs.Reset();
             Application.Reset();
             Physics2D.Reset();
+            Screen.Reset();
         }
 
         // The most derived method of that name with 0 or 1 parameter, public or not.

@@ -35,6 +35,11 @@ namespace UnityEngine
             get { return new Resolution[] { new Resolution { width = currentWidth, height = currentHeight, refreshRate = currentRefreshRate } }; }
         }
 
+        internal static void Reset()
+        {
+            SetResolution(1920, 1080, true, 60);
+        }
+
         public static void SetResolution(int width, int height, bool fullscreen, int preferredRefreshRate = 0)
         {
             currentWidth = width;
