@@ -108,6 +108,12 @@ public class CoopTests : GameTest
             h.multiplayerGlow = DungeonScene.Fill(DungeonScene.Part<HeroMultiplayerGlow>(h.gameObject, "MultiplayerGlow", false));
             h.player.indicatorPoint = DungeonScene.Child(h.gameObject, "IndicatorPoint");
             h.player.indicatorPointNonMelee = DungeonScene.Child(h.gameObject, "IndicatorPointNonMelee");
+            // The trigger other heroes revive a fallen hero at, on the interactables layer.
+            h.reviveTrigger.tag = "DeadHero";
+            h.reviveTrigger.layer = 23;
+            h.reviveTrigger.AddComponent<BoxCollider2D>().isTrigger = true;
+            h.reviveTrigger.AddComponent<AudioSource>();
+            h.reviveBar = DungeonScene.Fill(DungeonScene.Part<ReviveBar>(h.gameObject, "ReviveBar", false));
         }
         ui.singleplayerHUD = DungeonScene.Child(ui.gameObject, "SingleplayerHUD");
         ui.playerHudManager = DungeonScene.Part<PlayerHudManager>(ui.gameObject, "PlayerHudManager", false);
@@ -128,8 +134,8 @@ public class CoopTests : GameTest
         return hero;
     }
 
-    [Fact]
-    public void TheDungeonSpawnsTheSecondPlayerWithItsHudIndicatorAndColumn()
+    // Two players on the keyboard chosen in the setup scene, then the dungeon.
+    static Hero StartTwoPlayerDungeon()
     {
         BuildCoopSetupScene();
         Frames(2);
@@ -137,7 +143,13 @@ public class CoopTests : GameTest
         {
             Press(KeyCode.Return);
         }
-        Hero hero = BuildCoopDungeon();
+        return BuildCoopDungeon();
+    }
+
+    [Fact]
+    public void TheDungeonSpawnsTheSecondPlayerWithItsHudIndicatorAndColumn()
+    {
+        Hero hero = StartTwoPlayerDungeon();
         MyUI ui = hero.ui;
 
         Assert.Equal(GameMode.LocalCoop, ui.gameInfo.gameMode);
@@ -156,6 +168,45 @@ public class CoopTests : GameTest
         // Two 200-pixel HUDs either side of a 10-pixel gap at the centre of a 1920-pixel screen.
         Assert.Equal(755f / 1920f, ui.playerHudManager.huds[0].transform.localPosition.x, 4);
         Assert.Equal(965f / 1920f, ui.playerHudManager.huds[1].transform.localPosition.x, 4);
+    }
+
+    [Fact]
+    public void HoldingInteractAtAFallenHeroRevivesItAfterThreePointFourSecondsAndLettingGoCancels()
+    {
+        Hero hero = StartTwoPlayerDungeon();
+        Hero second = hero.ui.gameInfo.heroes[1];
+        KeyCode interact = hero.input.interact.keyboardKeyCode;
+        second.health = 0;
+        Frames(30); // no interaction until half a second after the hero waypointed in
+        Assert.False(second.isAlive);
+        Assert.True(second.reviveTrigger.activeSelf);
+        Assert.False(hero.ui.youHaveDied.gameObject.activeSelf); // player one lives on
+
+        hero.transform.position = second.transform.position;
+        Input.SetKey(interact, true);
+        float start = Time.time;
+        Frames(1);
+        Assert.True(second.reviveBar.gameObject.activeSelf);
+        while (Time.time < start + 3.3f) Frames(1);
+        Assert.False(second.isAlive);
+        Frames(10);
+        Input.SetKey(interact, false);
+        Assert.True(second.isAlive);
+        Assert.Equal(Mathf.CeilToInt(second.maxHealth * 0.333f), second.health);
+        Assert.False(second.reviveBar.gameObject.activeSelf);
+        Assert.False(second.reviveTrigger.activeSelf);
+
+        second.health = 0;
+        Frames(1);
+        hero.transform.position = second.transform.position;
+        Input.SetKey(interact, true);
+        Frames(60);
+        Assert.True(second.reviveBar.gameObject.activeSelf);
+        Input.SetKey(interact, false); // let go after a second
+        Frames(1);
+        Assert.False(second.isAlive);
+        Assert.False(second.reviveBar.gameObject.activeSelf);
+        Assert.False(hero.revivingAHero.enabled);
     }
 
     [Fact]
