@@ -24,6 +24,11 @@ public static class Program
         {
             EngineLoop.RunFrame();
             frame++;
+            if (frame == 1)
+            {
+                // The engine would draw the title's texts; the player writes the version line instead.
+                Debug.Log("Title: " + GameObject.Find("TitleLogo").GetComponent<TitleLogo>().version.text);
+            }
         }
         Debug.Log("Player stopped after " + frame + " frames (" + Time.time.ToString("0.00") + " s)"
             + (EngineLoop.MissingScene != null ? ": scene '" + EngineLoop.MissingScene + "' has no builder." : "."));
