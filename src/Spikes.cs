@@ -46,7 +46,7 @@ public class Spikes : MonoBehaviour {
 					
 					sb = new StringBuilder();
 					sb.Append(LanguageManager.GetString("Combat_SpikeTrapPuncturedYouForXDamage"));
-					sb.Replace("%COLOR_ON%","<color=#" + fontColor + ">");
+					sb.Replace("%COLOR_ON%","<color=" + fontColor + ">");
 					sb.Replace("%COLOR_OFF%","</color>");
 					sb.Replace("%NUMBER%",actualDamage.ToString());
 					hero.ui.combatLog.AddEntryWithTextures (CombatLog.WrapTextWithDamageReceivedColor(sb.ToString()), hero.ui.combatLog.spikesTexture,null,null);
@@ -74,7 +74,7 @@ public class Spikes : MonoBehaviour {
 						string monstersName = CombatLog.FormatStringWithColorTag (monster.gameObject.name, monster.GetEntityType ());
 						sb = new StringBuilder ();
 						sb.Append (LanguageManager.GetString ("Combat_SpikeTrapPuncturedMonsterForXDamage"));
-						sb.Replace ("%COLOR_ON%", "<color=#" + fontColor + ">");
+						sb.Replace ("%COLOR_ON%", "<color=" + fontColor + ">");
 						sb.Replace ("%COLOR_OFF%", "</color>");
 						sb.Replace ("%MONSTER_NAME%", monstersName);
 						sb.Replace ("%NUMBER%", damage.ToString ());

@@ -78,6 +78,7 @@ public class BossTests : GameTest
 
         for (int i = 0; i < 60 && monster.health == 20; i++) EngineLoop.RunFrame();
         Assert.Equal(17, monster.health);
+        Assert.Contains(hero.ui.combatLog.events, e => e.description.StartsWith("A <color=#ffffff>spike trap</color> punctured"));
         Frames(40);
         Assert.Equal(17, monster.health);
         Frames(10);
