@@ -243,7 +243,7 @@ public class RhinoCatBoss : Boss
 		head.GetComponent<RhinoCatHead>().enabled = false;
 		tail.enabled = false;
 		
-		GameObject.Destroy(healthBar);
+		GameObject.Destroy(healthBar.gameObject);
 		
 		if (ladyT != null)
 		{
