@@ -85,7 +85,8 @@ public class CreatureOnFire : MonoBehaviour
         {
             if (flamesOn)
             {
-                InvokeFlameOff();
+                if (!IsInvoking("FlameOff"))
+                    InvokeFlameOff();
                 return;
             }
             else
