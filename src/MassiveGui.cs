@@ -2704,7 +2704,7 @@ public class MassiveGui : MonoBehaviour
                                 else if (h != null)
                                 {
                                     hero.em.hats.Remove(h);
-                                    if (hero.em.hats.Count > 0)
+                                    if (hero.hat == h && hero.em.hats.Count > 0)
                                     {
                                         hero.em.hats[0].Equip(hero);
                                     }
