@@ -20,7 +20,7 @@ public class LocalAchievementManager : MonoBehaviour
     {
         "Room 10", "Room 20", "Room 30", "Room 40", "Room 50", "Room 60",
         "Death by Grenades", "Death by Rocket Launcher", "Stealthy Backstab",
-        "Hydra Slayer", "Nightmare Begone", "Flag Fetcher", "Flag Runner",
+        "Hydra Slayer", "Nightmare Begone", "Rescue Lady Tallowmere", "Flag Fetcher", "Flag Runner",
         "Legendary Weaponry", "Legendary Shieldbearer", "Legendary Headgear", "Legendary Outfit",
         "Mythical Weaponry", "Mythical Shieldbearer", "Mythical Headgear", "Mythical Outfit",
         "Otherworldly Weaponry", "Otherworldly Shieldbearer", "Otherworldly Headgear", "Otherworldly Outfit",

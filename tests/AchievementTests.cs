@@ -34,6 +34,7 @@ public class AchievementTests : GameTest
     {
         GameObject helper = StartScene();
         Assert.Equal(0, LocalAchievementManager.Get().GetNumberOfAchievementsEarned());
+        Assert.Equal(28, LocalAchievementManager.Get().achievements.Count); // every title the helper sends
         Assert.Equal("Reach room 10.", Find("Room 10").description);
 
         helper.SendMessage("Reached10Rooms");
