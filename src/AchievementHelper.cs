@@ -47,38 +47,38 @@ public class AchievementHelper : MonoBehaviour
         bool challengeModeIsActive = challengeModeObject;
     }
 
-    void Submit10RoomChallenge(int seconds)
+    void Submit10RoomChallenge(float seconds)
     {
         GameObject challengeModeObject = GameObject.FindWithTag("CHALLENGE_MODE_IS_ACTIVE");
         bool challengeModeIsActive = challengeModeObject;
     }
 
-    void Submit20RoomChallenge(int seconds)
+    void Submit20RoomChallenge(float seconds)
     {
         GameObject challengeModeObject = GameObject.FindWithTag("CHALLENGE_MODE_IS_ACTIVE");
         bool challengeModeIsActive = challengeModeObject;
 
     }
 
-    void Submit30RoomChallenge(int seconds)
+    void Submit30RoomChallenge(float seconds)
     {
         GameObject challengeModeObject = GameObject.FindWithTag("CHALLENGE_MODE_IS_ACTIVE");
         bool challengeModeIsActive = challengeModeObject;
     }
 
-    void Submit40RoomChallenge(int seconds)
+    void Submit40RoomChallenge(float seconds)
     {
         GameObject challengeModeObject = GameObject.FindWithTag("CHALLENGE_MODE_IS_ACTIVE");
         bool challengeModeIsActive = challengeModeObject;
     }
 
-    void Submit50RoomChallenge(int seconds)
+    void Submit50RoomChallenge(float seconds)
     {
         GameObject challengeModeObject = GameObject.FindWithTag("CHALLENGE_MODE_IS_ACTIVE");
         bool challengeModeIsActive = challengeModeObject;
     }
 
-    void Submit60RoomChallenge(int seconds)
+    void Submit60RoomChallenge(float seconds)
     {
         GameObject challengeModeObject = GameObject.FindWithTag("CHALLENGE_MODE_IS_ACTIVE");
         bool challengeModeIsActive = challengeModeObject;
