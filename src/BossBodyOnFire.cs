@@ -47,7 +47,10 @@ public class BossBodyOnFire : MonoBehaviour
         {
             if (flamesOn)
             {
-                InvokeFlameOff();
+                if (!IsInvoking("FlameOff"))
+                {
+                    InvokeFlameOff();
+                }
             }
             else
             {
