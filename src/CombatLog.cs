@@ -349,6 +349,10 @@ public class CombatLog : MonoBehaviour
 		CombatLogEvent lastEvent = GetLastEvent();
 		lastEvent.description = newDescription;
 		lastEvent.time = Time.timeSinceLevelLoad;
+		if (hero != null)
+		{
+			lastEvent.time += hero.timeElapsedFromPreviousSavedGame;
+		}
 		if (base.gameObject.activeSelf)
 		{
 			UpdateGUIText();
