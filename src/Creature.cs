@@ -87,6 +87,7 @@ public class Creature : MonoBehaviour
 
             foreach (SpriteRenderer icicle in icicles)
             {
+                if (icicle == null) { continue; }
                 ui.icicleShattering.transform.position = icicle.transform.position;
                 ui.icicleShattering.Emit(5);
             }
