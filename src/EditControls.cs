@@ -650,7 +650,7 @@ public class EditControls : MonoBehaviour
                 case KeyBind.Player1_Controller_Interact:
                     keyBindNameForThis = hero.input.interact.GetDisplayName(hero);
                     physicalButtonThisKeyBindIsPointedAt = hero.input.interact.gamepadButtonString;
-                    hero.interactionText.controllerButton.material = materialForThis;
+                    hero.interactionText.controllerButton.material = HeroInput.GetButtonMaterialFromButtonName(prefix + (string.IsNullOrEmpty(physicalButtonThisKeyBindIsPointedAt) == false && physicalButtonThisKeyBindIsPointedAt.Length >= 3 ? physicalButtonThisKeyBindIsPointedAt.Substring(3) : physicalButtonThisKeyBindIsPointedAt), hero);
                     break;
                 case KeyBind.Player1_Controller_Attack:
                     keyBindNameForThis = hero.input.attack.GetDisplayName(hero);
