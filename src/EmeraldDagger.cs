@@ -226,6 +226,7 @@ public class EmeraldDagger : Weapon2
 								combatLog.AddEntryWithTextures(stringBuilder.ToString(), combatLog.emeraldDaggerTexture, null, null);
 								this.hero.stats.damageDealt += num3;
 								component.DealDamageAndStuff(num3, vector, true, flag5);
+								num3 = num5;
 								this.hero.passives.GiveHealthOnHit();
 							}
 							if (text.Length > 0 && this.hero.ui.combatLog.GetLastEntry() != text)
