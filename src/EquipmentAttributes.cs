@@ -166,7 +166,6 @@ public class EquipmentAttributes : MonoBehaviour {
 			//if this item is a basic weapon, then we want to force the attribute type to be base damage
 			if (weap != null && rarity == 1){
 				eat = EquipmentAttributeType.BaseDamage;
-				baseDamageAdded = true;
 			} else {
 				eat = validAttributeTypes[Random.Range(0, validAttributeTypes.Count)];
 			}

@@ -67,5 +67,11 @@ public class ItemTests : GameTest
         Assert.Matches("^Weapon_Katana_4[0-7]$", ea.stringIDForName);
         Assert.Contains("Rare", ea.detailedDescription);
         Assert.Equal(LanguageManager.GetString(ea.stringIDForName), katana.GetItemName());
+
+        // A basic weapon's base damage gets the same level-up bonus.
+        hero.levelCreator.numberOfTimesEnemiesHaveLevelledUp = 2;
+        EquipmentAttribute basic = InventoryTests.Weapon(hero, "Katana", 1).GetComponent<EquipmentAttributes>().attributes.Single();
+        Assert.Equal(EquipmentAttributeType.BaseDamage, basic.attributeType);
+        Assert.Equal(1 + 2, basic.amount);
     }
 }
