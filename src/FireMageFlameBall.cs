@@ -69,6 +69,10 @@ public class FireMageFlameBall : MonoBehaviour
 	
 	public void OnDisable()
 	{
+		if (hasHitSomething && gameObject.activeInHierarchy)
+		{
+			return;
+		}
 		DestroyGameObject();
 	}
 }
