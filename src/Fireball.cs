@@ -35,7 +35,7 @@ public class Fireball : MonoBehaviour
 			Hero hero = GameObject.FindGameObjectWithTag("Hero").GetComponent<Hero>();
 			foreach (Collider2D coll2D in coll2DArray)
 			{
-				Vector2 forceVector = new Vector2(transform.position.x < coll2D.transform.position.x ? 200 : -100, 200);
+				Vector2 forceVector = new Vector2(transform.position.x < coll2D.transform.position.x ? 200 : -200, 200);
 				
 				int damage = Random.Range(1, 4);
 				coll2D.GetComponent<Monster>().DealDamage(damage, DamageImpactType.Ranged, gameObject, false, hero);
