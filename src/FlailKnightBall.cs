@@ -90,6 +90,10 @@ public class FlailKnightBall : MonoBehaviour
 						}
 					}
 				}
+				else if (shield != null && this.heroesRecentlyHit.Contains(shield.hero))
+				{
+					shield = null;
+				}
 				else if (shield != null)
 				{
 					// A shield collider counts as a block for its owning hero, and that hero is
