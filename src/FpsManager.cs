@@ -44,7 +44,7 @@ public class FpsManager : MonoBehaviour {
 
 	public void ToggleFpsCounter () {
 		if (fpsCounter) {
-			fpsCounter.gameObject.SetActive(false);
+			fpsCounter.gameObject.SetActive(!fpsCounter.gameObject.activeSelf);
 		}
 	}
 

@@ -31,6 +31,14 @@ public class PrefsOptionsTests : GameTest
         new GameObject("FpsManager").AddComponent<FpsManager>();
         Assert.Equal(60, Application.targetFrameRate);
         Assert.Equal(0, QualitySettings.vSyncCount);
+
+        // The saved show-FPS choice turns the counter on at the start.
+        PlayerPrefs.SetInt("ShowFPS", 1);
+        GameObject manager = new GameObject("FpsManager");
+        manager.SetActive(false);
+        manager.AddComponent<FpsManager>().fpsCounter = new GameObject("FpsCounter").AddComponent<FpsCounter>();
+        manager.SetActive(true);
+        Assert.True(FpsManager.CounterIsEnabled);
     }
 
     [Fact]
