@@ -40,10 +40,10 @@ public class FriendlyArrow : MonoBehaviour {
 			MakeSpriteRenderersAppearBehindBlocks();
 			if (collision.gameObject.CompareTag("Monster")) {
 				Monster otherMonster = collision.gameObject.GetComponent<Monster>();
-				// The summed base damage goes through GetAdjustedDamage twice. isCritical is true
-				// only when the second result is exactly double the first, for example 7 becoming
-				// 14.
-				int value = hero.GetAdjustedDamage(hero.baseDamage + bow.baseDamage + hero.passives.gear_bowDamage + hero.passives.gear_baseDamage);
+				// The summed base damage goes through GetAdjustedDamage once. isCritical is true
+				// only when the result is exactly double the summed base damage, for example 7
+				// becoming 14.
+				int value = hero.baseDamage + bow.baseDamage + hero.passives.gear_bowDamage + hero.passives.gear_baseDamage;
 				int rolledDamage = hero.GetAdjustedDamage(value);
 				bool isCritical = (rolledDamage == value * 2);
 				hero.stats.damageDealt += rolledDamage;
