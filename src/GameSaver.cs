@@ -92,7 +92,7 @@ public class GameSaver : MonoBehaviour
 				{
 					SavedWeapon savedWeapon = new SavedWeapon();
 					if (weapon.gameObject.GetComponent<FlagBanner>() != null)
-						break;
+						continue;
 					else if(weapon.gameObject.GetComponent<Axe>() != null)
 						savedWeapon.weaponType = "Axe";
 					else if(weapon.gameObject.GetComponent<RocketLauncher>() != null)

@@ -80,6 +80,10 @@ public class SaveGameTests : GameTest
         EquipmentAttributes axe = hero.inventory.items.Single(i => i.tag == "Axe").GetComponent<EquipmentAttributes>();
         int rarity = axe.rarity;
         int attributes = axe.attributes.Count;
+        // A carried banner is not saved, and the items after it still are.
+        GameObject banner = new GameObject("FlagBanner");
+        banner.SetActive(false);
+        hero.inventory.items.Insert(0, banner.AddComponent<FlagBanner>());
         hero.levelCreator.currentLevelContainer.SetActive(true); // the next room starts: saved
         Frames(1);
         Assert.True(File.Exists(SavePath(1)));
