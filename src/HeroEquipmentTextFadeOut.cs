@@ -39,6 +39,7 @@ public class HeroEquipmentTextFadeOut : MonoBehaviour {
 	
 	public void StopFading () {
 		this.GetComponent<HeroEquipmentTextFadeOut>().enabled = false;
+		this.ssh = null;
 		for (int i=0; i<this.guiTexts.Count; i++) {
 			GUIText guiText = this.guiTexts[i];
 			Color newGuiTextColor = guiText.color;
@@ -48,6 +49,9 @@ public class HeroEquipmentTextFadeOut : MonoBehaviour {
 		Color newGuiTextureColor = this.bg.color;
 		newGuiTextureColor.a = 0.3922f;
 		this.bg.color = newGuiTextureColor;
+		Color newIconColor = this.icon.color;
+		newIconColor.a = 0.5f;
+		this.icon.color = newIconColor;
 		this.gameObject.SetActive(true);
 	}
 
