@@ -1043,7 +1043,14 @@ public class HeroInput
 				actionDown = GetButtonDown( heroInput.jump.gamepadButtonString, hero );
 				break;
 			case MimAction.Attack:
-				actionDown = GetButtonDown( heroInput.attack.gamepadButtonString, hero );
+				if ( (hero.timeLastAttacked <= Time.time - hero.attackRateLimit ) || (hero.ui.tutorial.enabled && hero.ui.tutorial.position == 3) )
+				{
+					actionDown = GetButtonDown( heroInput.attack.gamepadButtonString, hero );
+					if ( actionDown )
+					{
+						hero.timeLastAttacked = Time.time;
+					}
+				}
 				break;
 			case MimAction.Interact:
 				actionDown = GetButtonDown( heroInput.interact.gamepadButtonString, hero );
@@ -1174,6 +1181,9 @@ public class HeroInput
 					case "Left Trigger":
 						mat = xboxSprite ? hero.ui.fontManager.xboxLTMaterial : hero.ui.fontManager.ps3L2Material;
 						break;
+					case "Left Trigger Axis":
+						mat = xboxSprite ? hero.ui.fontManager.xboxLTMaterial : hero.ui.fontManager.ps3L2Material;
+						break;
 					case "L2":
 						mat = xboxSprite ? hero.ui.fontManager.xboxLTMaterial : hero.ui.fontManager.ps3L2Material;
 						break;
@@ -1181,6 +1191,9 @@ public class HeroInput
 						mat = xboxSprite ? hero.ui.fontManager.xboxRTMaterial : hero.ui.fontManager.ps3R2Material;
 						break;
 					case "Right Trigger":
+						mat = xboxSprite ? hero.ui.fontManager.xboxRTMaterial : hero.ui.fontManager.ps3R2Material;
+						break;
+					case "Right Trigger Axis":
 						mat = xboxSprite ? hero.ui.fontManager.xboxRTMaterial : hero.ui.fontManager.ps3R2Material;
 						break;
 					case "R2":
