@@ -166,7 +166,7 @@ public class HighScore
 								}
 								else if (array3[0] == "DateTime")
 								{
-									highScore.dateTime = DateTime.Parse(array3[1]);
+									DateTime.TryParse(array3[1], out highScore.dateTime);
 								}
 							}
 						}
