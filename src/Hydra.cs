@@ -209,7 +209,7 @@ public class Hydra : Boss
 
 			foreach (Hero h in hero.ui.gameInfo.heroes)
 			{
-				for (var i = 0; i < 6 + hero.passives.extraSouls + hero.passives.gear_extraSouls; i++)
+				for (var i = 0; i < 6 + h.passives.extraSouls + h.passives.gear_extraSouls; i++)
 				{
 					if (i == 0)
 					{
