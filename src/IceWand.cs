@@ -71,7 +71,7 @@ public class IceWand : WeaponWithAutoaim
 				}
 				if (candidate.gameObject.layer == 8 && candidate.GetComponent(typeof(Monster)) == null)
 				{
-					break;
+					continue;
 				}
 				if ((!(hero.transform.localScale.x >= 0f) || !(candidate.transform.position.x >= hero.transform.position.x)) && (!(hero.transform.localScale.x < 0f) || !(candidate.transform.position.x <= hero.transform.position.x)))
 				{
