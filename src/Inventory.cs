@@ -255,7 +255,7 @@ public class Inventory : MonoBehaviour
 					    hero.ui.weaponWheel.AddInventoryItemToWheel(item, wheelSlotWithEqualItemType);
                     }
                 }
-                else if (duplicateCount == 0)
+                else if (duplicateCount == 0 && (Hero.AutoEquipBetterLoot() || !GetListOfAllItemsInWeaponWheel().Exists(x => x.gameObject.CompareTag(item.gameObject.tag))))
                 {
                     // No slot holds this tag yet, so the item is added without naming a slot.
                     hero.ui.weaponWheel.AddInventoryItemToWheel(item, null);
