@@ -25,7 +25,7 @@ public class InvisibleCoinWall : MonoBehaviour
 
         // Coin and key colliders sit on a child, so their Rigidbody2D is taken from the parent;
         // other objects use their own.
-        if (coll.gameObject.GetComponent<CoinTriggerHandler>() != null || coll.transform.parent.gameObject.CompareTag("SmallKey"))
+        if (coll.gameObject.GetComponent<CoinTriggerHandler>() != null || (coll.transform.parent != null && coll.transform.parent.gameObject.CompareTag("SmallKey")))
         {
             r2 = coll.transform.parent.GetComponent<Rigidbody2D>();
         }
