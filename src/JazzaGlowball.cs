@@ -143,7 +143,7 @@ public class JazzaGlowball : MonoBehaviour
             case "Hero":
                 hero = coll.gameObject.GetComponent<Hero>();
                 ProcessHero(coll);
-                break;
+                return;
                 
             // A shield contact counts as a block with no damage check.
             case "Shield":
