@@ -27,9 +27,12 @@ public class KeybindOption : MonoBehaviour
 	/// adding shifts together.
 	/// </summary>
 	private float origOffsetX;
+	private float origIconOffsetX;
 	private void Awake()
 	{
 		origOffsetX = GetComponent<GUIText>().pixelOffset.x;
+		if (buttonIcon != null)
+			origIconOffsetX = buttonIcon.pixelOffset.x;
 	}
 	
 
@@ -66,9 +69,9 @@ public class KeybindOption : MonoBehaviour
 			tempPixelOffset.x = origOffsetX + xOffsetAdjust;
 			tempGUIText.pixelOffset = tempPixelOffset;
 
-			// The button icon is shifted by the same amount, starting from its current offset.
+			// The button icon is shifted by the same amount, starting from its cached offset.
 			tempPixelOffset = buttonIcon.pixelOffset;
-			tempPixelOffset.x += xOffsetAdjust;
+			tempPixelOffset.x = origIconOffsetX + xOffsetAdjust;
 			buttonIcon.pixelOffset = tempPixelOffset;
 		}
 
