@@ -383,9 +383,9 @@ public class LevelCreator : MonoBehaviour
 		int tempSpikeWillWin = Mathf.Max(spikeTrapStats.damage + UnityEngine.Random.Range(1,3), AssignRandomDamage(true, ElementType.Physical));
 		int tempPinWillWin = Mathf.Max(pinwheelStats.damage + UnityEngine.Random.Range(1,3), AssignRandomDamage(true, ElementType.Physical));
 		
-		poisonTrapStats.damage = poisonTrapStats.damage < 1?1:tempTrapWillWin;
-		spikeTrapStats.damage = spikeTrapStats.damage < 1?1:tempSpikeWillWin;
-		pinwheelStats.damage = pinwheelStats.damage < 1?1:tempPinWillWin;
+		poisonTrapStats.damage = tempTrapWillWin < 1?1:tempTrapWillWin;
+		spikeTrapStats.damage = tempSpikeWillWin < 1?1:tempSpikeWillWin;
+		pinwheelStats.damage = tempPinWillWin < 1?1:tempPinWillWin;
 		
 		if (roomsCreated.Count + roomsClearedInPreviousGame > 1)
 			needToSayThatEnemiesAreStronger = true;
