@@ -300,6 +300,7 @@ public class LocalCoopSetup : MonoBehaviour
                         if (flag2)
                         {
                             playerInputTypes.RemoveAt(playerInputTypes.Count - 1);
+                            assignedInputDevices.RemoveAt(assignedInputDevices.Count - 1);
                             playerJoystickKeycodes.RemoveAt(playerJoystickKeycodes.Count - 1);
                             InitStep_PlayerChooseInputType();
                         }
