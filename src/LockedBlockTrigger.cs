@@ -39,7 +39,7 @@ public class LockedBlockTrigger : MonoBehaviour
         origPosition = transform.parent.position;
         gameObject.GetComponent<BoxCollider2D> ().enabled = false;
         ssh = SmoothStepHelper.CreateWithDuration (duration0);
-        phase = 2;
+        phase = 1;
         key.transform.localScale = new Vector3 (0f, 0f, 1f);
         key.gameObject.SetActive (true);
         enabled = true;

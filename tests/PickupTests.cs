@@ -88,6 +88,8 @@ public class PickupTests : GameTest
         Assert.Equal(1, hero.smallKeys);
         InventoryTests.Press(hero.input.interact.keyboardKeyCode);
         Assert.Equal(0, hero.smallKeys);
+        Frames(15); // the key grows in front of the door before it turns
+        Assert.True(lockTrigger.key.transform.localScale.y > 0.5f);
         Frames(120);
         Assert.Equal(2.66f, door.transform.position.y, 2);
         Assert.False(lockTrigger.enabled);
