@@ -69,8 +69,8 @@ public class MassiveGuiAlert : MonoBehaviour
 			{
 				background.color = backgroundColorRed;
 				glow.color = glowColorRed;
-				fadeTop.color = glowColorRed;
-				fadeBottom.color = glowColorRed;
+				fadeTop.color = fadeColorRed;
+				fadeBottom.color = fadeColorRed;
 				hero.ui.vm.PlaySoundEffect(hero.ui.massiveGui.errorSound);
 				hero.ShakeScreen();
 			}
