@@ -13,6 +13,7 @@ public class MassiveGuiBreadcrumbTrail : MonoBehaviour
 		text.text = massiveGui.currentCategory.breadcrumbName;
 		MassiveGuiCategory catJustDone = massiveGui.currentCategory;
 		PrependParentName(catJustDone);
+		textShadow.text = text.text;
 	}
 
 	//---------------
