@@ -20,7 +20,7 @@ public class MassiveGuiCategory : MonoBehaviour
 	{
 		if (parentCategory != null)
 		{
-			return parentCategory;
+			return parentCategory.GetRootCategory();
 		}
 
 		return GetComponent<MassiveGuiCategory>();
