@@ -31,6 +31,7 @@ public class MassiveGuiPanelRight : MassiveGuiPanel
 	public void OnEnable()
 	{
 		this.canvasTextRectTransform.gameObject.SetActive(true);
+		this.statsOffset = 0;
 		if (LanguageManager.Global.currentLanguage == Language.Russian)
 		{
 			this.statsOffset = int.Parse(LanguageManager.GetString("Russian_StatsOffsetInteger"));
@@ -606,6 +607,8 @@ public class MassiveGuiPanelRight : MassiveGuiPanel
 		else
 		{
 			this.text.text = LanguageManager.GetString("PanelRight_ThisCategoryIsEmpty");
+			this.text2.gameObject.SetActive(false);
+			this.canvasImage.gameObject.SetActive(false);
 			
 			Text textComponent = (Text)this.canvasTextRectTransform.GetComponent(typeof(Text));
 			textComponent.text = this.text.text;
