@@ -90,6 +90,7 @@ public class Merchant : MonoBehaviour
     {
         foreach(GameObject go in this.itemsForSale)
             Destroy(go);
+        this.itemsForSale.Clear();
 
         type = newType;
         hero = newHero;
@@ -176,6 +177,8 @@ public class Merchant : MonoBehaviour
                     hero.ui.massiveGui.CreatePanelItemForEquippableObject(copy, merchantItemsCat, null);
                     this.itemsForSale.Add(copy);
                 }
+                else
+                    Destroy(copy);
             }
         }
 
@@ -264,7 +267,10 @@ public class Merchant : MonoBehaviour
                 }
             }
             else
+            {
+                Destroy(copy);
                 i--;
+            }
         }
     }
 
