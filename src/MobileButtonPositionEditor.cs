@@ -210,6 +210,7 @@ public class MobileButtonPositionEditor : MonoBehaviour
                 Vector2 groupAnchorMax = groupContainer.GetComponent <RectTransform> ().anchorMax;
                 groupAnchorMax.x = horizontalPercentage;
                 groupContainer.GetComponent <RectTransform> ().anchorMax = groupAnchorMax;
+                mobileButtonArea.buttonsHorizontalPercentage = horizontalPercentage;
 
                 Vector2 currentCircleAnchorMin = currentCircle.transform.parent.GetComponent <RectTransform> ().anchorMin;
                 currentCircleAnchorMin.y = verticalPercentage;
