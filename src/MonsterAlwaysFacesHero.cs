@@ -4,7 +4,7 @@ public class MonsterAlwaysFacesHero : MonoBehaviour
 {
     public void Update()
     {
-        if (zaerie != null && monster.hero.isStealthed)
+        if (zaerie != null && monster.hero != null && monster.hero.isStealthed)
             return;
 
         if (monster.monsterIsStunned.isStunned)
