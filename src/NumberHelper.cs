@@ -3,7 +3,8 @@ using UnityEngine;
 public class NumberHelper : MonoBehaviour
 {
     public static string NumberFormat (int num) {
-		string num2 = num.ToString();
+		string sign = num < 0 ? "-" : "";
+		string num2 = num.ToString().TrimStart('-');
 
 		if(num2.Length > 3) {
             string delimiter;
@@ -39,7 +40,7 @@ public class NumberHelper : MonoBehaviour
                     break;
             }
 
-            var newString = new System.Text.StringBuilder();
+            var newString = new System.Text.StringBuilder(sign);
 
             if (num2.Length > 6)
             {
@@ -58,7 +59,7 @@ public class NumberHelper : MonoBehaviour
                 return newString.ToString();
             }
 		} else {
-			return num2;
+			return sign + num2;
 		}
 	}
 }
