@@ -99,6 +99,11 @@ public class OgreBottle : MonoBehaviour
 						}
 						break;
 					case "Shield":
+						ShieldCollider shieldCollider = coll.gameObject.GetComponent<ShieldCollider>();
+						if(shieldCollider != null)
+						{
+							hero = shieldCollider.shield.hero;
+						}
 						hero.ShakeScreen();
 						hero.stats.shieldBlocks++;
 						hero.shield.Vibrate();
