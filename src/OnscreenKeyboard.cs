@@ -91,7 +91,10 @@ public class OnscreenKeyboard : MonoBehaviour
 				switch (this.currentKey.gameObject.name)
 				{
 				case "KeyboardKey Space":
-					this.localCoopSetup.inputBoxInput.text += " ";
+					if (this.localCoopSetup.inputBoxInput.text.Length < 18)
+					{
+						this.localCoopSetup.inputBoxInput.text += " ";
+					}
 					break;
 				case "KeyboardKey Capslock":
 					this.ToggleCapslock();
