@@ -526,7 +526,7 @@ public class PrefabMaster : MonoBehaviour {
 								} else {
 									fightTextSpawnPosition = anyCollider.transform.position;
 								}
-								FloatingText.CreateFloatingText (anyCollider.transform.position, FloatingText.FormatDamageForText (damage), Color.white, (int)((damageIsCrit) ? (FloatingText.DamageDealtFontSize * 1.25f) : (FloatingText.DamageDealtFontSize)), hero);
+								FloatingText.CreateFloatingText (fightTextSpawnPosition, FloatingText.FormatDamageForText (damage), Color.white, (int)((damageIsCrit) ? (FloatingText.DamageDealtFontSize * 1.25f) : (FloatingText.DamageDealtFontSize)), hero);
 								string monsterLocalisedNameFormatted = CombatLog.FormatStringWithColorTag (monster.LocalisedNameForCombatLog, monster.GetEntityType ());
 
 								switch (explosionProducer.tag) {
@@ -659,6 +659,8 @@ public class PrefabMaster : MonoBehaviour {
 							} else if (!explosionProducer.CompareTag ("BaseballGrenade")) {
 								if (bloatExplosion)
 									damageType = ElementType.Acid;
+								else if (explosionProducer.CompareTag ("LightningBoltGroup"))
+									damageType = ElementType.Lightning;
 							}
 
 							if (explosionProducer.CompareTag ("BaseballGrenade")) {
