@@ -73,7 +73,7 @@ public class RarityNames : MonoBehaviour
 		}
 
 		string stringToUse = CreateStringToUse(stringIDPrefix, rarityString1, rarityString2);
-		if (stringToUse.Length == 0)
+		if (stringIDPrefix.Length == 0 || rarityString1 == "x")
 		{
 			Debug.LogWarning("WARNING: random stringID for item name does not exist for gameObject "+gameObject.name, gameObject);
 		}
