@@ -93,7 +93,7 @@ public class RocketLauncherRocket : MonoBehaviour
             }
 
             int baseDamage = h.GetAdjustedDamage(h.baseDamage + rocketLauncher.baseDamage + h.passives.gear_rocketLauncherDamage + h.passives.gear_baseDamage + h.passives.gear_explosionDamage);
-            int adjustedBaseDamage = h.GetAdjustedDamage(baseDamage);
+            int adjustedBaseDamage = baseDamage;
             if (doubleDamageEffect.activeSelf)
             {
                 adjustedBaseDamage *= 2;
