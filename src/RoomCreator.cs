@@ -147,7 +147,7 @@ public class RoomCreator : MonoBehaviour {
 
 	public void InitWaypoint(Waypoint waypoint, Vector2 spawnVector) {
 		waypoint.transform.parent = lc.currentLevelContainer.transform;
-		lc.spawnableVectors.Remove(spawnableVector);
+		lc.spawnableVectors.Remove(spawnVector);
 
 		waypointManager = hero.ui.GetComponent<WaypointManager>();
 		if (waypointManager.waypointA == null) {
@@ -263,7 +263,7 @@ public class RoomCreator : MonoBehaviour {
 
 					for (int z = 0; z < 10; z++) {
 						newVector = lc.floorVectors[Random.Range(0, lc.floorVectors.Count)];
-						if (lc.floorVectors.Contains(newVector + new Vector2(-1f, 1f)) && lc.floorVectors.Contains(newVector + new Vector2(0f, 1f)) && lc.floorVectors.Contains(newVector + new Vector2(1f, 1f)) && lc.floorVectors.Contains(newVector + new Vector2(-1f, 0f)) && lc.floorVectors.Contains(newVector + new Vector2(1f, 0f)) && lc.floorVectors.Contains(newVector + new Vector2(-1f, -1f)) && lc.floorVectors.Contains(newVector + new Vector2(0f, -1f)) && lc.floorVectors.Contains(newVector + new Vector2(0f, 1f))) {
+						if (lc.floorVectors.Contains(newVector + new Vector2(-1f, 1f)) && lc.floorVectors.Contains(newVector + new Vector2(0f, 1f)) && lc.floorVectors.Contains(newVector + new Vector2(1f, 1f)) && lc.floorVectors.Contains(newVector + new Vector2(-1f, 0f)) && lc.floorVectors.Contains(newVector + new Vector2(1f, 0f)) && lc.floorVectors.Contains(newVector + new Vector2(-1f, -1f)) && lc.floorVectors.Contains(newVector + new Vector2(0f, -1f)) && lc.floorVectors.Contains(newVector + new Vector2(1f, -1f))) {
 							lc.floorVectors.Remove(newVector);
 						}
 					}
@@ -1637,6 +1637,7 @@ public class RoomCreator : MonoBehaviour {
 											Quaternion.identity
 										)).GetComponent<Monster>();
 										Monster.InitMonster(m2, hero, false);
+										m2.transform.parent = lc.currentLevelContainer.transform;
 
 										Vector3 vector2 = m2.transform.position;
 										vector2.x += 0.75f;
