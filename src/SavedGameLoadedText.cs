@@ -35,6 +35,9 @@ public class SavedGameLoadedText : MonoBehaviour
     public void OnEnable()
     {
         isFading = false;
+        var col = text.color;
+        col.a = 1f;
+        text.color = col;
         Invoke("BeginFadingOut", delayBeforeFadingOut);
     }
 
