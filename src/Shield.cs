@@ -53,7 +53,7 @@ public class Shield : MonoBehaviour {
         {
             transform.parent = hero.transform;
             string desc = attr != null ? attr.detailedDescription : "It's a shield.";
-            hero.ui.massiveGui.leftPanel.CreateItem(attr.GetFinalName(), "#ffffff", desc, this.gameObject, hero.ui.massiveGui.shieldsCat, hero).ResizeForEquipment();
+            hero.ui.massiveGui.leftPanel.CreateItem(attr != null ? attr.GetFinalName() : gameObject.name, "#ffffff", desc, this.gameObject, hero.ui.massiveGui.shieldsCat, hero).ResizeForEquipment();
         }
 
         var shield = GetComponent<Shield>();
