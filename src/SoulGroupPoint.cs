@@ -14,7 +14,7 @@ public class SoulGroupPoint : MonoBehaviour {
 		if (hero.transform.localScale.x >= 0) {
 			transform.position = hero.transform.position + origLocalPos;
 		} else {
-			transform.position = hero.transform.position + new Vector3 (Mathf.Abs (origLocalPos.x), origLocalPos.y);
+			transform.position = hero.transform.position + new Vector3 (Mathf.Abs (origLocalPos.x), origLocalPos.y, origLocalPos.z);
 		}
 	}
 }
