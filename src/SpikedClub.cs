@@ -232,7 +232,7 @@ public class SpikedClub : Weapon2
 							{
 								FloatingText.CreateFloatingText(textSpawnPosition, FloatingText.FormatDamageForText(bonusDamage), Color.white, (int)(isCrit ? ((float)FloatingText.DamageDealtFontSize * 1.25f - 2f) : (FloatingText.DamageDealtFontSize - 2)), hero);
 							}
-							if (monster.health - adjustedDamage + bonusDamage <= 0)
+							if (monster.health - (adjustedDamage + bonusDamage) <= 0)
 							{
 								Vibrate(hero);
 							}
@@ -345,7 +345,7 @@ public class SpikedClub : Weapon2
 								builder.Replace("%MONSTER_NAME%", bossName);
 								builder.Replace("%NUMBER%", adjustedDamage.ToString());
 								builder.ReplaceGermanYourForWeapon(this);
-								combatLog.AddEntryWithTextures(builder.ToString(), combatLog.axeTexture, combatLog.axeTexture, null);
+								combatLog.AddEntryWithTextures(builder.ToString(), combatLog.spikedClubTexture, combatLog.spikedClubTexture, null);
 								hero.passives.GiveHealthOnHit();
 								hero.stats.damageDealt += adjustedDamage;
 								if (bossBody.boss.health - adjustedDamage <= 0)
