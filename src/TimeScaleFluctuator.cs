@@ -44,8 +44,8 @@ public class TimeScaleFluctuator : MonoBehaviour
             else if (Time.timeScale < 1)
             {
                 // Slower speeds map to pitch 0.9 to 1. For example, a scale of 0.75 gives t = 0.5
-                // and a pitch of 0.95, and a scale of 0.5 or lower gives 1. SmoothStep clamps t.
-                music.pitch = Mathf.SmoothStep(0.9f, 1, (1 - Time.timeScale) / 0.5f);
+                // and a pitch of 0.95, and a scale of 0.5 or lower gives 0.9. SmoothStep clamps t.
+                music.pitch = Mathf.SmoothStep(1, 0.9f, (1 - Time.timeScale) / 0.5f);
             }
             else if (Time.timeScale > 1)
             {
