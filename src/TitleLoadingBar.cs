@@ -43,7 +43,7 @@ public class TitleLoadingBar : MonoBehaviour
     {
         // Elapsed fraction of the expected duration. For example, 3 seconds into a stored 6 gives
         // 0.5.
-        float percentComplete = (Time.time - this.timeStartedLoading)/this.playerPrefsTimerDuration;
+        float percentComplete = this.playerPrefsTimerDuration > 0 ? (Time.time - this.timeStartedLoading)/this.playerPrefsTimerDuration : 1f;
 
         Rect copy = loadingBar.pixelInset;
         // Caps the width 15 pixels short of the back bar. With a 1280-pixel screen and a fraction
