@@ -422,6 +422,7 @@ public class Tutorial : MonoBehaviour
 					if(heroLastEquippedItem != hero.inventory.equippedItem && hero.mobileButtonArea != null)
 					{
 						wasEquipChangedByTouch = true;
+						heroLastEquippedItem = hero.inventory.equippedItem;
 					}
 
 					if(UserInput.CycleWeaponUp(hero) || UserInput.CycleWeaponDown(hero) || wasEquipChangedByTouch)
@@ -450,7 +451,7 @@ public class Tutorial : MonoBehaviour
 			case 6:
 				if(hero.mobileButtonArea == null || hero.mobileInputType != MobileInputType.Touch)
 				{
-					if(hero.ui.weaponWheel.hiding)
+					if(hero.ui.weaponWheel.hiding && position < instructions.Count - 1)
 					{
 						Advance();
 						Invoke("BeginFadingOut", 2.5f);
