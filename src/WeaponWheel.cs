@@ -256,7 +256,7 @@ public class WeaponWheel : MonoBehaviour {
           if (selectedSlot != ws && ws.correspondingInventoryItem != null && ws.correspondingInventoryItem == hero.inventory.equippedItem && ws.slotItem != null
     && ws.origSlotItem != null && ws.slotItem == ws.origSlotItem) {
             // Destroy the origSlotItem pointer
-            Destroy(ws.origSlotItem);
+            Destroy(ws.origSlotItem.gameObject);
             ws.correspondingInventoryItem = null;
             ws.slotItem = null;
             ws.origSlotItem = null;
