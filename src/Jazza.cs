@@ -168,12 +168,11 @@ public class Jazza : Boss
         frontBall.Detach();
         backBall.Detach();
 
-        // Every hero gets 6 souls plus the extra-soul passives of this.hero rather than of
-        // tempHero; the first soul lands exactly on the boss and the rest scatter up to one unit
-        // in x and y.
+        // Every hero gets 6 souls plus its own extra-soul passives; the first soul lands exactly
+        // on the boss and the rest scatter up to one unit in x and y.
         foreach (Hero tempHero in this.hero.ui.gameInfo.heroes)
         {
-            for (int i = 0; i < (6 + hero.passives.extraSouls + hero.passives.gear_extraSouls); i++)
+            for (int i = 0; i < (6 + tempHero.passives.extraSouls + tempHero.passives.gear_extraSouls); i++)
             {
                 if (i == 0)
                 {

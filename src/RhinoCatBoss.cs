@@ -181,7 +181,7 @@ public class RhinoCatBoss : Boss
 		headBloodSplash3.enableEmission = false;
 		foreach(Hero currentHero in hero.ui.gameInfo.heroes)
 		{
-			for (int i = 0; i < 6 + hero.passives.extraSouls + hero.passives.gear_extraSouls; i++)
+			for (int i = 0; i < 6 + currentHero.passives.extraSouls + currentHero.passives.gear_extraSouls; i++)
 			{
 				if (i == 0)
 				{
