@@ -6,32 +6,32 @@ public class Dev_LanguagePromo : MonoBehaviour
 	{
 		if (Input.GetKeyDown(KeyCode.U))
 		{
-			GameObject gameObject = GameObject.Find("QuestGiver(Clone)");
-			if (gameObject == null)
+			GameObject questGiverObject = GameObject.Find("QuestGiver(Clone)");
+			if (questGiverObject == null)
 			{
 				return;
 			}
-			QuestGiver component = gameObject.GetComponent<QuestGiver>();
-			component.conversation.sentences.Clear();
-			component.conversation.sentences.Add(component.CreateSentence(4, "Quiero aprender algo nuevo!"));
-			component.conversation.sentences.Add(component.CreateSentence(7, "Je ne sais pas ce que je dis!"));
-			component.conversation.enabled = true;
-			component.conversation.Advance();
+			QuestGiver questGiver = questGiverObject.GetComponent<QuestGiver>();
+			questGiver.conversation.sentences.Clear();
+			questGiver.conversation.sentences.Add(questGiver.CreateSentence(4, "Quiero aprender algo nuevo!"));
+			questGiver.conversation.sentences.Add(questGiver.CreateSentence(7, "Je ne sais pas ce que je dis!"));
+			questGiver.conversation.enabled = true;
+			questGiver.conversation.Advance();
 			return;
 		}
 		if (Input.GetKeyDown(KeyCode.O))
 		{
-			GameObject gameObject2 = GameObject.Find("CatLady(Clone)");
-			if (gameObject2 == null)
+			GameObject catLadyObject = GameObject.Find("CatLady(Clone)");
+			if (catLadyObject == null)
 			{
 				return;
 			}
-			CatLady component2 = gameObject2.GetComponent<CatLady>();
-			component2.conversation.sentences.Clear();
-			component2.conversation.sentences.Add(component2.CreateSentence(4, "Don't worry, Lady Tallowmere."));
-			component2.conversation.sentences.Add(component2.CreateSentence(6, "I'm sure we can find some help."));
-			component2.conversation.enabled = true;
-			component2.conversation.Advance();
+			CatLady catLady = catLadyObject.GetComponent<CatLady>();
+			catLady.conversation.sentences.Clear();
+			catLady.conversation.sentences.Add(catLady.CreateSentence(4, "Don't worry, Lady Tallowmere."));
+			catLady.conversation.sentences.Add(catLady.CreateSentence(6, "I'm sure we can find some help."));
+			catLady.conversation.enabled = true;
+			catLady.conversation.Advance();
 		}
 	}
 }
