@@ -14,13 +14,13 @@ public class EmeraldDagger : Weapon2
 
 	public void Start()
 	{
-		Vector3 localEulerAngles = this.hero.rightArm.transform.localEulerAngles;
-		localEulerAngles.z = this.armZ1;
-		this.hero.rightArm.transform.localEulerAngles = localEulerAngles;
+		Vector3 armAngles1 = this.hero.rightArm.transform.localEulerAngles;
+		armAngles1.z = this.armZ1;
+		this.hero.rightArm.transform.localEulerAngles = armAngles1;
 		this.armQ1 = this.hero.rightArm.transform.localRotation;
-		Vector3 localEulerAngles2 = this.hero.rightArm.transform.localEulerAngles;
-		localEulerAngles2.z = this.armZ2;
-		this.hero.rightArm.transform.localEulerAngles = localEulerAngles2;
+		Vector3 armAngles2 = this.hero.rightArm.transform.localEulerAngles;
+		armAngles2.z = this.armZ2;
+		this.hero.rightArm.transform.localEulerAngles = armAngles2;
 		this.armQ2 = this.hero.rightArm.transform.localRotation;
 		this.sshArmIdle = SmoothStepHelper.CreateWithDuration(this.armDuration);
 		this.armMovingTo2 = true;
@@ -46,216 +46,216 @@ public class EmeraldDagger : Weapon2
 			if (this.hero.isAlive)
 			{
 				CombatLog combatLog = this.hero.ui.combatLog;
-				bool actionDown = HeroInput.GetActionDown(MimAction.Attack, this.hero);
-				bool action = HeroInput.GetAction(MimAction.ShieldBlock, this.hero);
+				bool attackDown = HeroInput.GetActionDown(MimAction.Attack, this.hero);
+				bool blockHeld = HeroInput.GetAction(MimAction.ShieldBlock, this.hero);
 				if ((!this.hero.CanDoStuff() && !this.hero.ui.massiveGui.gameObject.activeSelf && !this.hero.ui.loadingBar.roomCreator) || this.hero.shield.IsRaised())
 				{
 					this.hero.stealthComponent.Unstealth();
 				}
-				if (actionDown && !action && this.hero.CanDoStuff() && !this.hero.ui.weaponWheel.IsActive())
+				if (attackDown && !blockHeld && this.hero.CanDoStuff() && !this.hero.ui.weaponWheel.IsActive())
 				{
 					this.daggerIsExtended = true;
 					this.hero.stats.attacksPerformed++;
-					Vector3 localEulerAngles = this.hero.rightArm.transform.localEulerAngles;
-					localEulerAngles.z = -2096.024f;
-					this.hero.rightArm.transform.localEulerAngles = localEulerAngles;
-					AudioSource component2 = base.GetComponent(typeof(AudioSource)) as AudioSource;
-					component2.pitch = UnityEngine.Random.Range(0.8f, 1f);
-					this.hero.ui.vm.PlaySoundEffect(component2);
+					Vector3 rightArmAngles = this.hero.rightArm.transform.localEulerAngles;
+					rightArmAngles.z = -2096.024f;
+					this.hero.rightArm.transform.localEulerAngles = rightArmAngles;
+					AudioSource stabSound = base.GetComponent(typeof(AudioSource)) as AudioSource;
+					stabSound.pitch = UnityEngine.Random.Range(0.8f, 1f);
+					this.hero.ui.vm.PlaySoundEffect(stabSound);
 					if (!this.hero.isStealthed)
 					{
-						Rigidbody2D component3 = this.hero.GetComponent<Rigidbody2D>();
+						Rigidbody2D heroRigidbody = this.hero.GetComponent<Rigidbody2D>();
 						Vector3 position = this.hero.transform.position;
 						position.x += ((this.hero.transform.localScale.x >= 0f) ? 0.25f : -0.25f);
 						this.hero.transform.position = position;
-						float num = UnityEngine.Random.Range(200f, 220f);
+						float forceX = UnityEngine.Random.Range(200f, 220f);
 						if (this.hero.transform.localScale.x < 0f)
 						{
-							num *= -1f;
+							forceX *= -1f;
 						}
-						float y = UnityEngine.Random.Range(80f, 105f);
-						Vector2 velocity = component3.velocity;
+						float forceY = UnityEngine.Random.Range(80f, 105f);
+						Vector2 velocity = heroRigidbody.velocity;
 						velocity.x *= 0.5f;
-						component3.velocity = velocity;
-						component3.AddForce(new Vector2(num, y));
+						heroRigidbody.velocity = velocity;
+						heroRigidbody.AddForce(new Vector2(forceX, forceY));
 					}
-					bool flag = false;
-					GameObject gameObject = null;
-					int num2 = Physics2D.OverlapCircleNonAlloc(new Vector2(this.point.transform.position.x, this.point.transform.position.y), this.point.GetComponent<CircleCollider2D>().radius, this.colliders, 1073742081);
-					int num3 = this.hero.baseDamage + this.baseDamage + this.hero.passives.gear_emeraldDaggerDamage + this.hero.passives.gear_baseDamage + this.hero.passives.gear_meleeDamage;
-					float d = 0f;
-					Vector3 vector = Vector3.zero;
-					string text = null;
-					for (int i = 0; i < num2; i++)
+					bool hitSomethingSolid = false;
+					GameObject solidObject = null;
+					int hitCount = Physics2D.OverlapCircleNonAlloc(new Vector2(this.point.transform.position.x, this.point.transform.position.y), this.point.GetComponent<CircleCollider2D>().radius, this.colliders, 1073742081);
+					int rawDamage = this.hero.baseDamage + this.baseDamage + this.hero.passives.gear_emeraldDaggerDamage + this.hero.passives.gear_baseDamage + this.hero.passives.gear_meleeDamage;
+					float knockbackX = 0f;
+					Vector3 hitPosition = Vector3.zero;
+					string logText = null;
+					for (int i = 0; i < hitCount; i++)
 					{
-						Collider2D collider2D = this.colliders[i];
-						if (collider2D)
+						Collider2D hitCollider = this.colliders[i];
+						if (hitCollider)
 						{
-							vector = (this.point.transform.position + collider2D.gameObject.transform.position) * 0.5f;
-							d = UnityEngine.Random.Range(80f, 100f);
+							hitPosition = (this.point.transform.position + hitCollider.gameObject.transform.position) * 0.5f;
+							knockbackX = UnityEngine.Random.Range(80f, 100f);
 							if (this.hero.transform.localScale.x < 0f)
 							{
-								d *= -1f;
+								knockbackX *= -1f;
 							}
-							text = "";
-							string tag = collider2D.gameObject.tag;
+							logText = "";
+							string tag = hitCollider.gameObject.tag;
 							if (tag == "Monster")
 							{
-								Monster monster = collider2D.gameObject.GetComponent<Monster>();
+								Monster monster = hitCollider.gameObject.GetComponent<Monster>();
 								if (this.creaturesAttacked.Contains(monster))
 								{
 									continue;
 								}
-								string text5 = CombatLog.FormatStringWithColorTag(monster.LocalisedNameForCombatLog, monster.GetEntityType());
-								bool flag4 = (this.hero.transform.localScale.x >= 0f && monster.transform.localScale.x >= 0f) || (this.hero.transform.localScale.x < 0f && monster.transform.localScale.x < 0f);
-								bool flag3 = false;
-								int num4 = 0;
-								if (this.hero.isStealthed & flag4)
+								string monsterName = CombatLog.FormatStringWithColorTag(monster.LocalisedNameForCombatLog, monster.GetEntityType());
+								bool facingSameDirection = (this.hero.transform.localScale.x >= 0f && monster.transform.localScale.x >= 0f) || (this.hero.transform.localScale.x < 0f && monster.transform.localScale.x < 0f);
+								bool isCrit = false;
+								int damage = 0;
+								if (this.hero.isStealthed & facingSameDirection)
 								{
 									this.justBackstabbed = true;
 									this.hero.ui.vm.PlaySoundEffect(this.backstabSound);
-									num4 = monster.maxHealth;
+									damage = monster.maxHealth;
 									if (monster.isElite)
 									{
-										num4 = Mathf.CeilToInt((float)num4 * 0.5f);
+										damage = Mathf.CeilToInt((float)damage * 0.5f);
 									}
-									flag3 = true;
+									isCrit = true;
 									this.hero.vibrator.AddVibration(0.5f, 0.15f);
 									if ((this.hero.ui.steamManager != null || Game.IsSignedIntoGameCenter || LocalAchievementManager.Get() != null || ThisPlatform.IsXboxOne) && !this.hero.ui.devConsole.cheatLines.gameObject.activeSelf && ((monster.isElite && (float)monster.health <= (float)monster.maxHealth * 0.5f) || !monster.isElite))
 									{
 										this.hero.ui.achievementHelper.SendMessage("EmeraldDaggerBackstab");
 									}
 								}
-								else if (flag4)
+								else if (facingSameDirection)
 								{
-									num4 = num3 * 2;
-									flag3 = true;
+									damage = rawDamage * 2;
+									isCrit = true;
 								}
 								else
 								{
-									num4 = this.hero.GetAdjustedDamage(num3);
+									damage = this.hero.GetAdjustedDamage(rawDamage);
 								}
 								if (monster.health > 0)
 								{
-									FloatingText.CreateFloatingText((monster.floatingTextSpawnPoint != null) ? monster.floatingTextSpawnPoint.transform.position : vector, FloatingText.FormatDamageForText(num4), Color.white, (int)((!flag3) ? FloatingText.DamageDealtFontSize : ((float)FloatingText.DamageDealtFontSize * 1.25f)), this.hero);
+									FloatingText.CreateFloatingText((monster.floatingTextSpawnPoint != null) ? monster.floatingTextSpawnPoint.transform.position : hitPosition, FloatingText.FormatDamageForText(damage), Color.white, (int)((!isCrit) ? FloatingText.DamageDealtFontSize : ((float)FloatingText.DamageDealtFontSize * 1.25f)), this.hero);
 								}
 								CombatLogEvent lastEvent = this.hero.ui.combatLog.GetLastEvent();
 								if (lastEvent.weaponName == base.gameObject.name && lastEvent.victimName == monster.gameObject.name)
 								{
-									lastEvent.damageDealt += num4;
-									StringBuilder stringBuilder3 = new StringBuilder();
-									stringBuilder3.Append(LanguageManager.GetString("Combat_YourWeaponShankedMonsterForXDamage"));
-									stringBuilder3.Replace("%WEAPON_NAME%", this.daggerString);
-									stringBuilder3.Replace("%MONSTER_NAME%", text5);
-									stringBuilder3.Replace("%NUMBER%", lastEvent.damageDealt.ToString());
-									stringBuilder3.ReplaceGermanYourForWeapon(this);
-									combatLog.EditLastEntry(stringBuilder3.ToString());
+									lastEvent.damageDealt += damage;
+									StringBuilder message = new StringBuilder();
+									message.Append(LanguageManager.GetString("Combat_YourWeaponShankedMonsterForXDamage"));
+									message.Replace("%WEAPON_NAME%", this.daggerString);
+									message.Replace("%MONSTER_NAME%", monsterName);
+									message.Replace("%NUMBER%", lastEvent.damageDealt.ToString());
+									message.ReplaceGermanYourForWeapon(this);
+									combatLog.EditLastEntry(message.ToString());
 								}
 								else
 								{
-									StringBuilder stringBuilder4 = new StringBuilder();
-									stringBuilder4.Append(LanguageManager.GetString("Combat_YourWeaponShankedMonsterForXDamage"));
-									stringBuilder4.Replace("%WEAPON_NAME%", this.daggerString);
-									stringBuilder4.Replace("%MONSTER_NAME%", text5);
-									stringBuilder4.Replace("%NUMBER%", num4.ToString());
-									stringBuilder4.ReplaceGermanYourForWeapon(this);
-									combatLog.AddEntryWithTextures(stringBuilder4.ToString(), combatLog.emeraldDaggerTexture, null, null);
+									StringBuilder message = new StringBuilder();
+									message.Append(LanguageManager.GetString("Combat_YourWeaponShankedMonsterForXDamage"));
+									message.Replace("%WEAPON_NAME%", this.daggerString);
+									message.Replace("%MONSTER_NAME%", monsterName);
+									message.Replace("%NUMBER%", damage.ToString());
+									message.ReplaceGermanYourForWeapon(this);
+									combatLog.AddEntryWithTextures(message.ToString(), combatLog.emeraldDaggerTexture, null, null);
 									lastEvent = combatLog.GetLastEvent();
 									lastEvent.weaponName = base.gameObject.name;
 									lastEvent.victimName = monster.gameObject.name;
-									lastEvent.damageDealt = num4;
+									lastEvent.damageDealt = damage;
 								}
-								this.hero.stats.damageDealt += num4;
-								monster.DealDamage(num4, DamageImpactType.Melee, base.gameObject, flag3, this.hero);
+								this.hero.stats.damageDealt += damage;
+								monster.DealDamage(damage, DamageImpactType.Melee, base.gameObject, isCrit, this.hero);
 								if (this.coldEffect.activeSelf)
 								{
 									monster.ActivateIcicles();
 								}
 								if (this.fireEffect.activeSelf)
 								{
-									monster.ApplyFireDot(num4, this.hero);
+									monster.ApplyFireDot(damage, this.hero);
 								}
 								this.hero.passives.GiveHealthOnHit();
 								monster.gameObject.GetComponent<Rigidbody2D>().velocity *= 0.1f;
-								monster.gameObject.GetComponent<Rigidbody2D>().AddForce(new Vector2(d, UnityEngine.Random.Range(125f, 145f)));
+								monster.gameObject.GetComponent<Rigidbody2D>().AddForce(new Vector2(knockbackX, UnityEngine.Random.Range(125f, 145f)));
 								this.creaturesAttacked.Add(monster);
 							}
 							else if (tag == "Block")
 							{
-								flag = true;
-								gameObject = collider2D.gameObject;
+								hitSomethingSolid = true;
+								solidObject = hitCollider.gameObject;
 							}
 							else if (tag == "Spikes")
 							{
-								string text4 = CombatLog.FormatStringWithColorTag(LanguageManager.GetString("Trap_SpikeTrap"), EntityType.SpikeTrap);
-								StringBuilder stringBuilder2 = new StringBuilder();
-								stringBuilder2.Append(LanguageManager.GetString("Combat_YourWeaponDeflectedOffASpikeTrap"));
-								stringBuilder2.Replace("%WEAPON_NAME%", this.daggerString);
-								stringBuilder2.Replace("%SPIKE_TRAP%", text4);
-								stringBuilder2.ReplaceGermanYourForWeapon(this);
-								text = stringBuilder2.ToString();
+								string spikeTrapName = CombatLog.FormatStringWithColorTag(LanguageManager.GetString("Trap_SpikeTrap"), EntityType.SpikeTrap);
+								StringBuilder message = new StringBuilder();
+								message.Append(LanguageManager.GetString("Combat_YourWeaponDeflectedOffASpikeTrap"));
+								message.Replace("%WEAPON_NAME%", this.daggerString);
+								message.Replace("%SPIKE_TRAP%", spikeTrapName);
+								message.ReplaceGermanYourForWeapon(this);
+								logText = message.ToString();
 								this.MeleeWeaponHitSomethingSolid(this.hero);
 							}
 							else if (tag == "BossBody")
 							{
-								BossBody component = collider2D.gameObject.GetComponent<BossBody>();
-								if (this.creaturesAttacked.Contains(component.boss))
+								BossBody bossBody = hitCollider.gameObject.GetComponent<BossBody>();
+								if (this.creaturesAttacked.Contains(bossBody.boss))
 								{
 									continue;
 								}
-								this.creaturesAttacked.Add(component.boss);
+								this.creaturesAttacked.Add(bossBody.boss);
 								string localisedName;
-								if (LanguageManager.Global.currentLanguage == Language.Russian && component.boss.HasRussianAccuastiveStringID)
+								if (LanguageManager.Global.currentLanguage == Language.Russian && bossBody.boss.HasRussianAccuastiveStringID)
 								{
-									localisedName = LanguageManager.GetString(component.boss.russianAccusativeStringID);
+									localisedName = LanguageManager.GetString(bossBody.boss.russianAccusativeStringID);
 								}
 								else
 								{
-									localisedName = component.boss.gameObject.name;
+									localisedName = bossBody.boss.gameObject.name;
 								}
-								string text3 = CombatLog.FormatStringWithColorTag(localisedName, EntityType.Null);
-								int num5 = num3;
-								num3 = this.hero.GetAdjustedDamage(num3);
-								bool flag5 = num3 == num5 * 2;
-								StringBuilder stringBuilder = new StringBuilder();
-								stringBuilder.Append(LanguageManager.GetString("Combat_YourWeaponShankedMonsterForXDamage"));
-								stringBuilder.Replace("%WEAPON_NAME%", this.daggerString);
-								stringBuilder.Replace("%MONSTER_NAME%", text3);
-								stringBuilder.Replace("%NUMBER%", num3.ToString());
-								stringBuilder.ReplaceGermanYourForWeapon(this);
-								combatLog.AddEntryWithTextures(stringBuilder.ToString(), combatLog.emeraldDaggerTexture, null, null);
-								this.hero.stats.damageDealt += num3;
-								component.DealDamageAndStuff(num3, vector, true, flag5);
-								num3 = num5;
+								string bossName = CombatLog.FormatStringWithColorTag(localisedName, EntityType.Null);
+								int savedRawDamage = rawDamage;
+								rawDamage = this.hero.GetAdjustedDamage(rawDamage);
+								bool isCrit = rawDamage == savedRawDamage * 2;
+								StringBuilder message = new StringBuilder();
+								message.Append(LanguageManager.GetString("Combat_YourWeaponShankedMonsterForXDamage"));
+								message.Replace("%WEAPON_NAME%", this.daggerString);
+								message.Replace("%MONSTER_NAME%", bossName);
+								message.Replace("%NUMBER%", rawDamage.ToString());
+								message.ReplaceGermanYourForWeapon(this);
+								combatLog.AddEntryWithTextures(message.ToString(), combatLog.emeraldDaggerTexture, null, null);
+								this.hero.stats.damageDealt += rawDamage;
+								bossBody.DealDamageAndStuff(rawDamage, hitPosition, true, isCrit);
+								rawDamage = savedRawDamage;
 								this.hero.passives.GiveHealthOnHit();
 							}
-							if (text.Length > 0 && this.hero.ui.combatLog.GetLastEntry() != text)
+							if (logText.Length > 0 && this.hero.ui.combatLog.GetLastEntry() != logText)
 							{
-								combatLog.AddEntryWithTextures(text, combatLog.emeraldDaggerTexture, null, null);
+								combatLog.AddEntryWithTextures(logText, combatLog.emeraldDaggerTexture, null, null);
 							}
 						}
 					}
-					if (flag && this.creaturesAttacked.Count == 0)
+					if (hitSomethingSolid && this.creaturesAttacked.Count == 0)
 					{
 						this.MeleeWeaponHitSomethingSolid(this.hero);
-						if (gameObject.name == "TheCage")
+						if (solidObject.name == "TheCage")
 						{
-							gameObject.GetComponent<Rigidbody2D>().AddForceAtPosition(new Vector2(d * 3f, UnityEngine.Random.Range(200f, 220f)), vector);
-							StringBuilder stringBuilder5 = new StringBuilder();
-							stringBuilder5.Append(LanguageManager.GetString("Combat_YourWeaponDeflectedOffTheCage"));
-							stringBuilder5.Replace("%WEAPON_NAME%", this.daggerString);
-							stringBuilder5.ReplaceGermanYourForWeapon(this);
-							text = stringBuilder5.ToString();
-							this.hero.ui.combatLog.AddEntryWithTextures(text, this.hero.ui.combatLog.emeraldDaggerTexture, null, null);
+							solidObject.GetComponent<Rigidbody2D>().AddForceAtPosition(new Vector2(knockbackX * 3f, UnityEngine.Random.Range(200f, 220f)), hitPosition);
+							StringBuilder message = new StringBuilder();
+							message.Append(LanguageManager.GetString("Combat_YourWeaponDeflectedOffTheCage"));
+							message.Replace("%WEAPON_NAME%", this.daggerString);
+							message.ReplaceGermanYourForWeapon(this);
+							logText = message.ToString();
+							this.hero.ui.combatLog.AddEntryWithTextures(logText, this.hero.ui.combatLog.emeraldDaggerTexture, null, null);
 						}
-						else if (gameObject.name == "WallBlock(Clone)")
+						else if (solidObject.name == "WallBlock(Clone)")
 						{
-							StringBuilder stringBuilder6 = new StringBuilder();
-							stringBuilder6.Append(LanguageManager.GetString("Combat_YourWeaponDeflectedOffAWall"));
-							stringBuilder6.Replace("%WEAPON_NAME%", this.daggerString);
-							stringBuilder6.ReplaceGermanYourForWeapon(this);
-							text = stringBuilder6.ToString();
-							this.hero.ui.combatLog.AddEntryWithTextures(text, this.hero.ui.combatLog.emeraldDaggerTexture, null, null);
+							StringBuilder message = new StringBuilder();
+							message.Append(LanguageManager.GetString("Combat_YourWeaponDeflectedOffAWall"));
+							message.Replace("%WEAPON_NAME%", this.daggerString);
+							message.ReplaceGermanYourForWeapon(this);
+							logText = message.ToString();
+							this.hero.ui.combatLog.AddEntryWithTextures(logText, this.hero.ui.combatLog.emeraldDaggerTexture, null, null);
 						}
 					}
 					this.hero.stealthComponent.Unstealth();
@@ -282,23 +282,23 @@ public class EmeraldDagger : Weapon2
 				}
 				if (this.hero.CanDoStuff())
 				{
-					if (!action && HeroInput.GetAction(MimAction.Attack, this.hero))
+					if (!blockHeld && HeroInput.GetAction(MimAction.Attack, this.hero))
 					{
-						Vector3 localEulerAngles2 = this.hero.leftArm.transform.localEulerAngles;
-						localEulerAngles2.z = 19.59555f;
-						this.hero.leftArm.transform.localEulerAngles = localEulerAngles2;
-						Vector3 localScale = this.hero.leftArm.transform.localScale;
-						localScale.y = 0.6572524f;
-						this.hero.leftArm.transform.localScale = localScale;
+						Vector3 leftArmAngles = this.hero.leftArm.transform.localEulerAngles;
+						leftArmAngles.z = 19.59555f;
+						this.hero.leftArm.transform.localEulerAngles = leftArmAngles;
+						Vector3 leftArmScale = this.hero.leftArm.transform.localScale;
+						leftArmScale.y = 0.6572524f;
+						this.hero.leftArm.transform.localScale = leftArmScale;
 					}
 					else
 					{
-						Vector3 localEulerAngles3 = this.hero.leftArm.transform.localEulerAngles;
-						localEulerAngles3.z = 11.17754f;
-						this.hero.leftArm.transform.localEulerAngles = localEulerAngles3;
-						Vector3 localScale2 = this.hero.leftArm.transform.localScale;
-						localScale2.y = 1f;
-						this.hero.leftArm.transform.localScale = localScale2;
+						Vector3 leftArmAngles = this.hero.leftArm.transform.localEulerAngles;
+						leftArmAngles.z = 11.17754f;
+						this.hero.leftArm.transform.localEulerAngles = leftArmAngles;
+						Vector3 leftArmScale = this.hero.leftArm.transform.localScale;
+						leftArmScale.y = 1f;
+						this.hero.leftArm.transform.localScale = leftArmScale;
 						if (this.armMovingTo2)
 						{
 							this.hero.rightArm.transform.localRotation = Quaternion.Lerp(this.armQ1, this.armQ2, Mathf.SmoothStep(0f, 1f, this.sshArmIdle.GetPercentage()));
@@ -327,18 +327,18 @@ public class EmeraldDagger : Weapon2
 		if (base.transform.root.gameObject.CompareTag("Hero"))
 		{
 			this.hero = base.transform.root.gameObject.GetComponent<Hero>();
-			Vector3 localEulerAngles = this.hero.rightArm.transform.localEulerAngles;
-			localEulerAngles.z = 123.6473f;
-			this.hero.rightArm.transform.localEulerAngles = localEulerAngles;
-			Vector3 localEulerAngles2 = this.hero.leftArm.transform.localEulerAngles;
-			localEulerAngles2.z = 8.91033f;
-			this.hero.leftArm.transform.localEulerAngles = localEulerAngles2;
-			Vector3 localEulerAngles3 = base.transform.localEulerAngles;
-			localEulerAngles3.z = 233.788f;
-			base.transform.localEulerAngles = localEulerAngles3;
-			Vector3 localScale = this.hero.leftArm.transform.localScale;
-			localScale.y = 1f;
-			this.hero.leftArm.transform.localScale = localScale;
+			Vector3 rightArmAngles = this.hero.rightArm.transform.localEulerAngles;
+			rightArmAngles.z = 123.6473f;
+			this.hero.rightArm.transform.localEulerAngles = rightArmAngles;
+			Vector3 leftArmAngles = this.hero.leftArm.transform.localEulerAngles;
+			leftArmAngles.z = 8.91033f;
+			this.hero.leftArm.transform.localEulerAngles = leftArmAngles;
+			Vector3 daggerAngles = base.transform.localEulerAngles;
+			daggerAngles.z = 233.788f;
+			base.transform.localEulerAngles = daggerAngles;
+			Vector3 leftArmScale = this.hero.leftArm.transform.localScale;
+			leftArmScale.y = 1f;
+			this.hero.leftArm.transform.localScale = leftArmScale;
 			base.transform.localScale = new Vector2(0.15f, 0.15f);
 		}
 	}
