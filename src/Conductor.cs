@@ -85,21 +85,21 @@ public class Conductor : MonoBehaviour
 		{
 			return;
 		}
-		bool flag = false;
+		bool allPointsOnScreen = false;
 		if (spriteRenderer.isVisible)
 		{
-			flag = true;
+			allPointsOnScreen = true;
 			foreach (GameObject visibilityPoint in visibilityPoints)
 			{
-				Vector2 vector = Camera.main.WorldToScreenPoint(visibilityPoint.transform.position);
-				if (!(vector.x >= 0f) || !(vector.x <= (float)Screen.width) || !(vector.y >= 0f) || !(vector.y <= (float)Screen.height))
+				Vector2 screenPoint = Camera.main.WorldToScreenPoint(visibilityPoint.transform.position);
+				if (!(screenPoint.x >= 0f) || !(screenPoint.x <= (float)Screen.width) || !(screenPoint.y >= 0f) || !(screenPoint.y <= (float)Screen.height))
 				{
-					flag = false;
+					allPointsOnScreen = false;
 					canSeeHero = false;
 					break;
 				}
 			}
-			if (flag && !allVisibilityPointsAreVisible)
+			if (allPointsOnScreen && !allVisibilityPointsAreVisible)
 			{
 				allVisibilityPointsAreVisible = true;
 			}
@@ -114,16 +114,16 @@ public class Conductor : MonoBehaviour
 			if (hero.ui.gameInfo.heroes.Count > 1)
 			{
 				Hero closestHero = null;
-				float num = 0f;
-				foreach (Hero hero2 in hero.ui.gameInfo.heroes)
+				float closestDistance = 0f;
+				foreach (Hero candidateHero in hero.ui.gameInfo.heroes)
 				{
-					if (hero2.isAlive && hero2.IsInViewFromPosition(base.transform.position))
+					if (candidateHero.isAlive && candidateHero.IsInViewFromPosition(base.transform.position))
 					{
-						float num2 = Vector2.Distance(hero2.transform.position, base.transform.position);
-						if (num == 0f || num2 < num)
+						float distance = Vector2.Distance(candidateHero.transform.position, base.transform.position);
+						if (closestDistance == 0f || distance < closestDistance)
 						{
-							closestHero = hero2;
-							num = num2;
+							closestHero = candidateHero;
+							closestDistance = distance;
 						}
 					}
 				}
@@ -133,8 +133,8 @@ public class Conductor : MonoBehaviour
 					monster.hero = hero;
 				}
 			}
-			bool flag2 = hero.IsInViewFromPosition(base.transform.position);
-			if (flag2)
+			bool heroInView = hero.IsInViewFromPosition(base.transform.position);
+			if (heroInView)
 			{
 				timeLastSawHero = Time.time;
 				if (monsterIsPatrolling.enabled)
@@ -149,7 +149,7 @@ public class Conductor : MonoBehaviour
 				earSparks.enableEmission = false;
 				CancelInvoke();
 			}
-			if (flag2 && !canSeeHero)
+			if (heroInView && !canSeeHero)
 			{
 				canSeeHero = true;
 				CancelInvoke();
@@ -160,12 +160,12 @@ public class Conductor : MonoBehaviour
 				monsterIsPatrolling.CancelInvoke();
 				GetComponent<MonsterAlwaysFacesHero>().enabled = true;
 			}
-			else if (!flag2 && canSeeHero)
+			else if (!heroInView && canSeeHero)
 			{
 				canSeeHero = false;
 				GetComponent<MonsterAlwaysFacesHero>().enabled = false;
 			}
-			else if (!monsterIsPatrolling.enabled && !flag2 && !canSeeHero && timeLastSawHero > 0f && Time.time >= timeLastSawHero + 2f && !monsterIsPatrolling.isTurning)
+			else if (!monsterIsPatrolling.enabled && !heroInView && !canSeeHero && timeLastSawHero > 0f && Time.time >= timeLastSawHero + 2f && !monsterIsPatrolling.isTurning)
 			{
 				CancelInvoke();
 				GetComponent<ConductorIsLoweringArms>().BeginLowering();
@@ -197,9 +197,9 @@ public class Conductor : MonoBehaviour
 	{
 		if (base.gameObject.activeSelf)
 		{
-			float num = UnityEngine.Random.Range(minSecs, maxSecs) * attackSpeed;
-			Invoke("BeginLightingUp", num - conductorGradient.duration);
-			Invoke("IsSafeToShoot", num);
+			float shootDelay = UnityEngine.Random.Range(minSecs, maxSecs) * attackSpeed;
+			Invoke("BeginLightingUp", shootDelay - conductorGradient.duration);
+			Invoke("IsSafeToShoot", shootDelay);
 		}
 	}
 
@@ -208,10 +208,10 @@ public class Conductor : MonoBehaviour
 		thisConductor.earSparks.enableEmission = false;
 		if (base.gameObject.activeSelf && base.GetComponent<SpriteRenderer>().isVisible)
 		{
-			RaycastHit2D raycastHit2D = Physics2D.Raycast(lightningSpawnPoint.transform.position, (hero.transform.position - lightningSpawnPoint.transform.position).normalized, float.PositiveInfinity, 8449);
-			if ((bool)raycastHit2D)
+			RaycastHit2D lineOfSightHit = Physics2D.Raycast(lightningSpawnPoint.transform.position, (hero.transform.position - lightningSpawnPoint.transform.position).normalized, float.PositiveInfinity, 8449);
+			if ((bool)lineOfSightHit)
 			{
-				if (raycastHit2D.transform.gameObject.layer == 13)
+				if (lineOfSightHit.transform.gameObject.layer == 13)
 				{
 					ShootLightning();
 				}
@@ -256,21 +256,21 @@ public class Conductor : MonoBehaviour
 		conductorGradient.justShotLightning = true;
 		rightShoulder.transform.LookAt(hero.transform.position);
 		leftShoulder.transform.LookAt(hero.transform.position);
-		Vector3 localEulerAngles = rightShoulder.transform.localEulerAngles;
-		localEulerAngles.y = 90f;
-		rightShoulder.transform.localEulerAngles = localEulerAngles;
-		Vector3 localEulerAngles2 = leftShoulder.transform.localEulerAngles;
-		localEulerAngles2.y = 90f;
-		leftShoulder.transform.localEulerAngles = localEulerAngles2;
-		LightningBoltGroup component = Object.Instantiate(lightningBoltGroupPrefab, lightningSpawnPoint.transform.position, Quaternion.identity).GetComponent<LightningBoltGroup>();
-		component.Init(hero);
-		component.damage = monster.baseDamage;
-		component.conductor = thisConductor;
-		component.carrot.transform.position = hero.transform.position;
-		component.LookAtCarrot();
-		component.carrot.transform.position = hero.transform.position;
-		component.startPosition = lightningSpawnPoint.transform.position;
-		component.CreateBolts();
+		Vector3 rightShoulderAngles = rightShoulder.transform.localEulerAngles;
+		rightShoulderAngles.y = 90f;
+		rightShoulder.transform.localEulerAngles = rightShoulderAngles;
+		Vector3 leftShoulderAngles = leftShoulder.transform.localEulerAngles;
+		leftShoulderAngles.y = 90f;
+		leftShoulder.transform.localEulerAngles = leftShoulderAngles;
+		LightningBoltGroup boltGroup = Object.Instantiate(lightningBoltGroupPrefab, lightningSpawnPoint.transform.position, Quaternion.identity).GetComponent<LightningBoltGroup>();
+		boltGroup.Init(hero);
+		boltGroup.damage = monster.baseDamage;
+		boltGroup.conductor = thisConductor;
+		boltGroup.carrot.transform.position = hero.transform.position;
+		boltGroup.LookAtCarrot();
+		boltGroup.carrot.transform.position = hero.transform.position;
+		boltGroup.startPosition = lightningSpawnPoint.transform.position;
+		boltGroup.CreateBolts();
 		PrepareToShoot(3f, 4f);
 	}
 }
