@@ -93,7 +93,7 @@ public class Bloat : MonoBehaviour
         {
             return;
         }
-        bool flag = true;
+        bool shouldUpdateArms = true;
         BloatState bloatState = state;
         if (bloatState != BloatState.Idle)
         {
@@ -115,7 +115,7 @@ public class Bloat : MonoBehaviour
                         }
                         else
                         {
-                            flag = false;
+                            shouldUpdateArms = false;
                             if (sshSuicide.IsDone())
                             {
                                 currentKeyframe++;
@@ -181,7 +181,7 @@ public class Bloat : MonoBehaviour
         if (spriteRenderer.isVisible)
         {
             UpdateNeckRotation();
-            if (flag)
+            if (shouldUpdateArms)
             {
                 UpdateArmRotations();
             }
@@ -201,12 +201,12 @@ public class Bloat : MonoBehaviour
 
     public void UpdateSuicideAnimation()
     {
-        float num = Mathf.SmoothStep(0f, 1f, sshSuicide.GetPercentage());
-        rightArm.transform.localRotation = Quaternion.Slerp(daggerArmQA, daggerArmQB, num);
+        float progress = Mathf.SmoothStep(0f, 1f, sshSuicide.GetPercentage());
+        rightArm.transform.localRotation = Quaternion.Slerp(daggerArmQA, daggerArmQB, progress);
         if (currentKeyframe == 0)
         {
-            dagger.transform.localPosition = Vector3.Lerp(suicideDaggerOrigLocalPosition, suicideDaggerLocalPosition, num);
-            dagger.transform.localEulerAngles = Vector3.Lerp(suicideDaggerOrigLocalEulers, suicideDaggerLocalEulers, num);
+            dagger.transform.localPosition = Vector3.Lerp(suicideDaggerOrigLocalPosition, suicideDaggerLocalPosition, progress);
+            dagger.transform.localEulerAngles = Vector3.Lerp(suicideDaggerOrigLocalEulers, suicideDaggerLocalEulers, progress);
         }
         if (currentKeyframe == 4 && !fastClickingSound.isPlaying && sshSuicide.GetPercentage() >= 0.25f)
         {
@@ -216,9 +216,9 @@ public class Bloat : MonoBehaviour
         if (currentKeyframe >= 4 && fastClickingSound.isPlaying)
         {
             Vector3 position = origNeckPosition;
-            float num2 = 0.05f;
-            position.x += Random.Range(0f - num2, num2);
-            position.y += 0.02f + Random.Range(0f - num2, num2);
+            float shakeAmount = 0.05f;
+            position.x += Random.Range(0f - shakeAmount, shakeAmount);
+            position.y += 0.02f + Random.Range(0f - shakeAmount, shakeAmount);
             neck.transform.localPosition = position;
         }
     }
@@ -232,13 +232,13 @@ public class Bloat : MonoBehaviour
             return;
         }
         StopPatrolling();
-        float num = (monster.iciclesAreActive ? 1f : 2f);
+        float jumpDistance = (monster.iciclesAreActive ? 1f : 2f);
         if (hero.transform.position.y - transform.position.y >= 1f)
         {
-            num = ((!monster.iciclesAreActive) ? 4f : 2f);
+            jumpDistance = ((!monster.iciclesAreActive) ? 4f : 2f);
         }
         transform.position += new Vector3(0f, 0.1f, 0f);
-        Vector2 desiredVelocity = BaseballGrenade.GetDesiredVelocity(transform.position, Vector2.MoveTowards(transform.position, hero.transform.position, num), airDuration);
+        Vector2 desiredVelocity = BaseballGrenade.GetDesiredVelocity(transform.position, Vector2.MoveTowards(transform.position, hero.transform.position, jumpDistance), airDuration);
         GetComponent<Rigidbody2D>().velocity = desiredVelocity;
         if (spriteRenderer.isVisible)
         {
@@ -287,12 +287,12 @@ public class Bloat : MonoBehaviour
         }
         else
         {
-            Vector3 localEulerAngles2 = rightArm.transform.localEulerAngles;
-            localEulerAngles2.z = 0f - armZ;
-            rightArm.transform.localEulerAngles = localEulerAngles2;
+            Vector3 localEulerAngles = rightArm.transform.localEulerAngles;
+            localEulerAngles.z = 0f - armZ;
+            rightArm.transform.localEulerAngles = localEulerAngles;
             armQA = rightArm.transform.localRotation;
-            localEulerAngles2.z = armZ;
-            rightArm.transform.localEulerAngles = localEulerAngles2;
+            localEulerAngles.z = armZ;
+            rightArm.transform.localEulerAngles = localEulerAngles;
             armQB = rightArm.transform.localRotation;
             armState = 0;
         }
@@ -333,17 +333,17 @@ public class Bloat : MonoBehaviour
         if (hero.ui.gameInfo.heroes.Count > 1)
         {
             Hero closestHero = null;
-            float num = 0f;
+            float closestDistance = 0f;
             for (int i = 0; i < hero.ui.gameInfo.heroes.Count; i++)
             {
-                Hero hero2 = hero.ui.gameInfo.heroes[i];
-                if (hero2.isAlive && hero2.IsInViewFromPosition(transform.position))
+                Hero otherHero = hero.ui.gameInfo.heroes[i];
+                if (otherHero.isAlive && otherHero.IsInViewFromPosition(transform.position))
                 {
-                    float num2 = Vector2.Distance(hero2.transform.position, transform.position);
-                    if (num == 0f || num2 < num)
+                    float distance = Vector2.Distance(otherHero.transform.position, transform.position);
+                    if (closestDistance == 0f || distance < closestDistance)
                     {
-                        closestHero = hero2;
-                        num = num2;
+                        closestHero = otherHero;
+                        closestDistance = distance;
                     }
                 }
             }
@@ -353,8 +353,8 @@ public class Bloat : MonoBehaviour
                 monster.hero = hero;
             }
         }
-        bool flag = hero.IsInViewFromPosition(transform.position);
-        if (flag)
+        bool heroIsVisible = hero.IsInViewFromPosition(transform.position);
+        if (heroIsVisible)
         {
             timeLastSawHero = Time.time;
         }
@@ -362,7 +362,7 @@ public class Bloat : MonoBehaviour
         {
             canSeeHero = false;
         }
-        return flag;
+        return heroIsVisible;
     }
 
     public bool IsVisible()
