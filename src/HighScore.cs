@@ -23,7 +23,7 @@ public class HighScore
 
 	public void WriteToPrefs(int rank)
 	{
-		string str = string.Concat(new object[]
+		string prefsValue = string.Concat(new object[]
 		{
 			"EnemiesSlain=",
 			this.enemiesSlain,
@@ -52,51 +52,51 @@ public class HighScore
 			rank,
 			"_KittensSacrificed",
 			this.kittensSacrificed
-		}), str);
+		}), prefsValue);
 	}
 
 	public int SaveToPrefs()
 	{
-		int result = 0;
-		List<HighScore> list = new List<HighScore>();
+		int newRank = 0;
+		List<HighScore> highScores = new List<HighScore>();
 		for (int i = 1; i < 11; i++)
 		{
 			HighScore fromPrefs = HighScore.GetFromPrefs(i, this.kittensSacrificed);
 			if (fromPrefs != null)
 			{
-				list.Add(fromPrefs);
+				highScores.Add(fromPrefs);
 			}
 		}
-		bool flag = false;
-		int num = 1;
-		if (list.Count > 0)
+		bool wasInserted = false;
+		int rank = 1;
+		if (highScores.Count > 0)
 		{
-			foreach (HighScore highScore in list)
+			foreach (HighScore highScore in highScores)
 			{
-				if (!flag && (this.roomsCleared > highScore.roomsCleared || (this.roomsCleared == highScore.roomsCleared && this.secondsPlayed < highScore.secondsPlayed)))
+				if (!wasInserted && (this.roomsCleared > highScore.roomsCleared || (this.roomsCleared == highScore.roomsCleared && this.secondsPlayed < highScore.secondsPlayed)))
 				{
-					this.WriteToPrefs(num);
-					result = num;
-					flag = true;
-					num++;
+					this.WriteToPrefs(rank);
+					newRank = rank;
+					wasInserted = true;
+					rank++;
 				}
-				highScore.WriteToPrefs(num);
-				num++;
+				highScore.WriteToPrefs(rank);
+				rank++;
 			}
 		}
-		if (!flag)
+		if (!wasInserted)
 		{
-			this.WriteToPrefs(num);
-			result = num;
+			this.WriteToPrefs(rank);
+			newRank = rank;
 		}
 		PlayerPrefsManager.SavePlayerPrefs();
-		return result;
+		return newRank;
 	}
 
 	public static HighScore GetFromPrefs(int rank, int kittensSacrificed)
 	{
 		HighScore highScore = new HighScore();
-		bool result = false;
+		bool isValid = false;
 		string key = string.Concat(new object[]
 		{
 			"HighScore_Rank",
@@ -106,76 +106,76 @@ public class HighScore
 		});
 		if (PlayerPrefs.HasKey(key))
 		{
-			string @string = PlayerPrefs.GetString(key);
-			if (@string.Length > 0)
+			string prefsValue = PlayerPrefs.GetString(key);
+			if (prefsValue.Length > 0)
 			{
-				string[] array = @string.Split(new char[] { ',' });
-				if (array.Length == 10)
+				string[] entries = prefsValue.Split(new char[] { ',' });
+				if (entries.Length == 10)
 				{
-					foreach (string text in array)
+					foreach (string entry in entries)
 					{
-						if (text.Length != 0)
+						if (entry.Length != 0)
 						{
-							string[] array3 = text.Split(new char[] { '=' });
-							if (array3.Length == 2)
+							string[] keyAndValue = entry.Split(new char[] { '=' });
+							if (keyAndValue.Length == 2)
 							{
-								if (array3[0] == "EnemiesSlain")
+								if (keyAndValue[0] == "EnemiesSlain")
 								{
 									highScore.enemiesSlain = 0;
-									int.TryParse(array3[1], out highScore.enemiesSlain);
+									int.TryParse(keyAndValue[1], out highScore.enemiesSlain);
 								}
-								else if (array3[0] == "SoulsAcquired")
+								else if (keyAndValue[0] == "SoulsAcquired")
 								{
 									highScore.soulsAcquired = 0;
-									int.TryParse(array3[1], out highScore.soulsAcquired);
+									int.TryParse(keyAndValue[1], out highScore.soulsAcquired);
 								}
-								else if (array3[0] == "RoomsCleared")
+								else if (keyAndValue[0] == "RoomsCleared")
 								{
 									highScore.roomsCleared = 0;
-									int.TryParse(array3[1], out highScore.roomsCleared);
+									int.TryParse(keyAndValue[1], out highScore.roomsCleared);
 								}
-								else if (array3[0] == "SecondsPlayed")
+								else if (keyAndValue[0] == "SecondsPlayed")
 								{
 									highScore.secondsPlayed = 0;
-									int.TryParse(array3[1], out highScore.secondsPlayed);
+									int.TryParse(keyAndValue[1], out highScore.secondsPlayed);
 								}
-								else if (array3[0] == "KittensSacrificed")
+								else if (keyAndValue[0] == "KittensSacrificed")
 								{
 									highScore.kittensSacrificed = 0;
-									int.TryParse(array3[1], out highScore.kittensSacrificed);
+									int.TryParse(keyAndValue[1], out highScore.kittensSacrificed);
 								}
-								else if (array3[0] == "EventsCompleted")
+								else if (keyAndValue[0] == "EventsCompleted")
 								{
 									highScore.eventsCompleted = 0;
-									int.TryParse(array3[1], out highScore.eventsCompleted);
+									int.TryParse(keyAndValue[1], out highScore.eventsCompleted);
 								}
-								else if (array3[0] == "PunishmentsActivated")
+								else if (keyAndValue[0] == "PunishmentsActivated")
 								{
 									highScore.punishmentsActivated = 0;
-									int.TryParse(array3[1], out highScore.punishmentsActivated);
+									int.TryParse(keyAndValue[1], out highScore.punishmentsActivated);
 								}
-								else if (array3[0] == "CoinsLeftover")
+								else if (keyAndValue[0] == "CoinsLeftover")
 								{
 									highScore.coinsLeftover = 0;
-									int.TryParse(array3[1], out highScore.coinsLeftover);
+									int.TryParse(keyAndValue[1], out highScore.coinsLeftover);
 								}
-								else if (array3[0] == "TallowmereVersion")
+								else if (keyAndValue[0] == "TallowmereVersion")
 								{
 									highScore.tallowmereVersion = 0;
-									int.TryParse(array3[1], out highScore.tallowmereVersion);
+									int.TryParse(keyAndValue[1], out highScore.tallowmereVersion);
 								}
-								else if (array3[0] == "DateTime")
+								else if (keyAndValue[0] == "DateTime")
 								{
-									DateTime.TryParse(array3[1], out highScore.dateTime);
+									DateTime.TryParse(keyAndValue[1], out highScore.dateTime);
 								}
 							}
 						}
 					}
-					result = true;
+					isValid = true;
 				}
 			}
 		}
-		if (!result)
+		if (!isValid)
 		{
 			return null;
 		}
