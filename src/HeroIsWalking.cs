@@ -42,20 +42,20 @@ public class HeroIsWalking : MonoBehaviour
 
 	public void Tilt()
 	{
-		int num = Physics2D.OverlapCircleNonAlloc(this.feetFloorCollider.transform.position, this.feetFloorCollider.radius, this.collider2DNonAllocs, 1);
+		int hitCount = Physics2D.OverlapCircleNonAlloc(this.feetFloorCollider.transform.position, this.feetFloorCollider.radius, this.collider2DNonAllocs, 1);
 		this.isStandingOnFloor = false;
-		bool flag = false;
-		if (num > 0)
+		bool isOnElevator = false;
+		if (hitCount > 0)
 		{
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < hitCount; i++)
 			{
-				Collider2D collider2D = this.collider2DNonAllocs[i];
-				if (collider2D.gameObject.CompareTag("Block"))
+				Collider2D hitCollider = this.collider2DNonAllocs[i];
+				if (hitCollider.gameObject.CompareTag("Block"))
 				{
 					this.isStandingOnFloor = true;
-					if (collider2D.gameObject.name == "ElevatorPlatformBottom")
+					if (hitCollider.gameObject.name == "ElevatorPlatformBottom")
 					{
-						flag = true;
+						isOnElevator = true;
 						break;
 					}
 					break;
@@ -75,7 +75,7 @@ public class HeroIsWalking : MonoBehaviour
 				Vector3 localEulerAngles = base.transform.localEulerAngles;
 				localEulerAngles.z = 358.6f;
 				base.transform.localEulerAngles = localEulerAngles;
-				if (flag)
+				if (isOnElevator)
 				{
 					this.hero.elevatorFootstepSound.pitch = UnityEngine.Random.Range(0.9f, 1.1f);
 					this.hero.elevatorFootstepSound.volume = (this.hero.isStealthed ? 0.165f : 0.33f) * (this.hero.ui.vm.sfxLevel * 0.1f);
@@ -95,27 +95,27 @@ public class HeroIsWalking : MonoBehaviour
 			localEulerAngles.z = 0f;
 			base.transform.localEulerAngles = localEulerAngles;
 		}
-		float num2 = 0f;
+		float nextTiltDelay = 0f;
 		if (this.hero.shield.IsRaised())
 		{
 			if (this.hero.feelers.Count > 0)
 			{
-				num2 = 0.2f;
+				nextTiltDelay = 0.2f;
 			}
 			else
 			{
-				num2 = 0.15f;
+				nextTiltDelay = 0.15f;
 			}
 		}
 		else if (this.hero.isUsingFlamethrower)
 		{
-			num2 = 0.15f;
+			nextTiltDelay = 0.15f;
 		}
 		else
 		{
-			num2 = 0.1f;
+			nextTiltDelay = 0.1f;
 		}
-		base.Invoke("Tilt", num2);
+		base.Invoke("Tilt", nextTiltDelay);
 	}
 
 	public Collider2D[] collider2DNonAllocs = new Collider2D[10];
