@@ -44,38 +44,38 @@ public class CameraContainer : MonoBehaviour
             base.transform.position = Vector3.Lerp(base.transform.position, target.transform.position, Time.deltaTime * 2.5f);
             return;
         }
-        Vector2 zero = Vector2.zero;
+        Vector2 heroesCenter = Vector2.zero;
         for (int i = 0; i < hero.ui.gameInfo.heroes.Count; i++)
         {
-            Hero hero = this.hero.ui.gameInfo.heroes[i];
-            zero += (Vector2)hero.transform.position;
+            Hero otherHero = this.hero.ui.gameInfo.heroes[i];
+            heroesCenter += (Vector2)otherHero.transform.position;
         }
-        zero /= (float)this.hero.ui.gameInfo.heroes.Count;
-        float num = this.hero.ui.playerHudManager.huds[0].background.pixelInset.height + 10f;
-        Vector3 vector = cameras[0].ScreenToWorldPoint(new Vector2(0f, 0f));
-        float num2 = cameras[0].ScreenToWorldPoint(new Vector2(0f, num)).y - vector.y;
-        zero.y -= num2 * 0.5f;
-        base.transform.position = Vector3.Lerp(base.transform.position, zero, Time.deltaTime * 2.5f);
-        bool flag = true;
+        heroesCenter /= (float)this.hero.ui.gameInfo.heroes.Count;
+        float hudHeight = this.hero.ui.playerHudManager.huds[0].background.pixelInset.height + 10f;
+        Vector3 screenOriginWorld = cameras[0].ScreenToWorldPoint(new Vector2(0f, 0f));
+        float hudWorldHeight = cameras[0].ScreenToWorldPoint(new Vector2(0f, hudHeight)).y - screenOriginWorld.y;
+        heroesCenter.y -= hudWorldHeight * 0.5f;
+        base.transform.position = Vector3.Lerp(base.transform.position, heroesCenter, Time.deltaTime * 2.5f);
+        bool isResizing = true;
         float orthographicSize = cameras[0].orthographicSize;
-        float num3 = targetSize;
+        float savedTargetSize = targetSize;
         SetSize(targetSize);
-        while (flag)
+        while (isResizing)
         {
-            bool flag2 = true;
+            bool allHeroesOnScreen = true;
             for (int j = 0; j < this.hero.ui.gameInfo.heroes.Count; j++)
             {
-                Hero hero2 = this.hero.ui.gameInfo.heroes[j];
-                Vector3 vector2 = cameras[0].WorldToScreenPoint(hero2.transform.position);
-                if (vector2.x < (float)Screen.width * 0.15f || vector2.x > (float)Screen.width * 0.85f || vector2.y > (float)Screen.height * 0.85f || vector2.y < (float)Screen.height * 0.15f)
+                Hero otherHero = this.hero.ui.gameInfo.heroes[j];
+                Vector3 heroScreenPosition = cameras[0].WorldToScreenPoint(otherHero.transform.position);
+                if (heroScreenPosition.x < (float)Screen.width * 0.15f || heroScreenPosition.x > (float)Screen.width * 0.85f || heroScreenPosition.y > (float)Screen.height * 0.85f || heroScreenPosition.y < (float)Screen.height * 0.15f)
                 {
-                    flag2 = false;
+                    allHeroesOnScreen = false;
                     break;
                 }
             }
-            if (flag2)
+            if (allHeroesOnScreen)
             {
-                flag = false;
+                isResizing = false;
                 SetSize(orthographicSize);
             }
             else
@@ -85,7 +85,7 @@ public class CameraContainer : MonoBehaviour
             }
         }
         SetSize(Mathf.Lerp(orthographicSize, coopTargetSize, Time.deltaTime * 0.75f));
-        targetSize = num3;
+        targetSize = savedTargetSize;
     }
 
     public void SetSize(float size)
