@@ -134,9 +134,8 @@ public class Gib : MonoBehaviour {
 						bloodSplat.transform.position = hitInfo.point;
 					}
 
-					Vector2 splatPoint = hitInfo ? hitInfo.point : (Vector2)bloodSplat.transform.position;
-					float hitInfoPoint_x = Mathf.Abs(splatPoint.x - block.transform.position.x);
-					float hitInfoPoint_y = Mathf.Abs(splatPoint.y - block.transform.position.y);
+					float hitInfoPoint_x = Mathf.Abs(bloodSplat.transform.position.x - block.transform.position.x);
+					float hitInfoPoint_y = Mathf.Abs(bloodSplat.transform.position.y - block.transform.position.y);
 					if (hitInfoPoint_x > hitInfoPoint_y) {
 						Vector3 posi = bloodSplat.transform.localEulerAngles;
 						posi.z = 90;
