@@ -701,7 +701,6 @@ public class PrefabMaster : MonoBehaviour {
 								break;
 
 							case "LightningBoltGroup":
-								damageType = ElementType.Lightning;
 								sb = new StringBuilder ();
 								sb.Append (LanguageManager.GetString ("Combat_ConductorLightningZappedYouForXDamage"));
 								sb.Replace ("%COLOR_ON%", "<color=" + Conductor.fontColor + ">");
