@@ -128,6 +128,7 @@ public class HydraHeadFlinch : MonoBehaviour
 	{
 		GetComponent<HydraBody>().boss.isFlinching = false;
 		head.enabled = true;
+		head.CancelInvoke();
 		head.Invoke("VomitPhase1", UnityEngine.Random.Range(.25f, 1f));
 		GetComponent<HydraHeadFlinch>().enabled = false;
 	}

@@ -163,6 +163,38 @@ public class BossTests : GameTest
     }
 
     [Fact]
+    public void AHydraHeadRecoveredFromAFlinchVomitsAtItsOwnPaceAgain()
+    {
+        Hero hero = CombatScene.Build();
+        GameObject managerObject = new GameObject("HydraManager");
+        managerObject.tag = "HydraManager";
+        HydraManager manager = managerObject.AddComponent<HydraManager>();
+        manager.hydras = new Hydra[1];
+        Hydra hydra = (Hydra)AddHydra(hero, manager, 1).boss;
+        hydra.attackSpeed = 1f;
+        HydraHead head = hydra.head;
+        head.canVomit = true;
+        head.headMovers = new HydraHeadMover[0];
+        head.vomitPrefab = DungeonScene.Prefab("Prefabs/HydraVomit", "HydraVomit");
+        DungeonScene.Fill(head.vomitPrefab.AddComponent<HydraVomit>());
+        HydraBody face = head.gameObject.AddComponent<HydraBody>();
+        face.boss = hydra;
+        face.bodyAbove = face;
+        face.part = HydraBodyPart.Head;
+        DungeonScene.Off<HydraHeadFlinch>(head.gameObject).head = head;
+        head.enabled = true;
+        Frames(1);
+
+        face.DealDamageAndStuff(1, face.transform.position, true, false);
+        Assert.True(hydra.isFlinching);
+        Frames(120);
+        Assert.False(hydra.isFlinching);
+        Frames(360);
+        // One vomit cycle: the first .25-1 s after recovering, then one every 2.3-3.3 s.
+        Assert.InRange(GameObject.FindGameObjectsWithTag("HydraVomit").Length, 2, 3);
+    }
+
+    [Fact]
     public void OnlyTheLastSlainHydraCompletesTheLairAndDropsItsSouls()
     {
         Hero hero = CombatScene.Build();
